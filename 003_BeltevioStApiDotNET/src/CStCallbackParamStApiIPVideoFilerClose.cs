@@ -1,0 +1,18 @@
+using StApi = GenTLConsumerNET2.GenTLConsumerNET;
+
+namespace Beltevio.StApiDotNET
+{
+	/// <summary>
+	/// Managed wrapper for the callback data of a video file close; holds the native parameter
+	/// pointer.
+	/// </summary>
+	internal class CStCallbackParamStApiIPVideoFilerClose
+	: CStCallbackParamBase
+	, IStCallbackParamStApiIPVideoFilerClose
+	{
+		/// <summary>
+		/// Raw native pointer, so this class must be compiled with unsafe code enabled.
+		/// </summary>
+		unsafe private StApi.IStCallbackParamStApiIPVideoFilerClose* m_pIStCallbackParamStApiIPVideoFilerClose;
+	}
+}
