@@ -833,7 +833,7 @@ where NODE_TYPE : Beltevio.GenApiDotNET.IFloat
             // listed above.
             if (recieveIPAddress.Items.IndexOf(Settings.Default.recieveIPAddress) < 0)
             {
-                recieveIPAddress.SelectedItem = IPAddress.Loopback.ToString();
+                recieveIPAddress.SelectedItem = System.Net.IPAddress.Loopback.ToString();
             }
 
             dateTime_camera1.Checked = true;

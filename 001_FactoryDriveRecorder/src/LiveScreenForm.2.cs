@@ -778,7 +778,7 @@ namespace FactoryDriveRecorder
 
                 // The DirectShow index is the camera's position in uvcDeviceList, found when the
                 // cameras were matched.
-                using (VideoCapture capDevice = new VideoCapture(CaptureDevice.DShow, (int)dsDeviceIndex))
+                using (VideoCapture capDevice = new VideoCapture((int)dsDeviceIndex, VideoCaptureAPIs.DSHOW))
                 {
                     using (Mat matE = new Mat())
                     {
@@ -943,16 +943,16 @@ namespace FactoryDriveRecorder
             }
         }
 
-        private int setUvcFrameRate(VideoCapture videoCapture, double rate)
+        private bool setUvcFrameRate(VideoCapture videoCapture, double rate)
         {
-            return videoCapture.Set(CaptureProperty.Fps, rate);
+            return videoCapture.Set(VideoCaptureProperties.Fps, rate);
         }
 
-        private int setUvcExposure(VideoCapture videoCapture, double exposure)
+        private bool setUvcExposure(VideoCapture videoCapture, double exposure)
         {
             // Exposure is given in microseconds and is sent as log2 of seconds, truncated toward
             // zero. For example, 10000 µs = 0.01 s gives log2 ≈ -6.64, which becomes -6.
-            return videoCapture.Set(CaptureProperty.Exposure, (int)(Math.Log(exposure / 1000000, 2)));
+            return videoCapture.Set(VideoCaptureProperties.Exposure, (int)(Math.Log(exposure / 1000000, 2)));
         }
 
         /// <summary>

@@ -5,11 +5,8 @@ using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using System.Threading;
 using System.Drawing.Imaging;
-using StApiLoad;
-using GenApiLoad;
 using OpenCvSharp;
 
-using Activate;
 
 namespace FactoryDriveRecorder
 {

@@ -263,7 +263,7 @@ namespace FactoryDriveRecorder
                         // The end time logged here is start plus recordingMinutes. For example,
                         // 10:00 with 5 minutes logs 10:05; the actual stop is handled by
                         // manualWorker.
-                        Program.LogWriteLine("マニュアル録画開始時間：{0}　終了時間：{1}", manualStart, manualStart.AddMinutes(Properties.Settings.Default.recordingMinutes));
+                        Program.LogWriteLine("マニュアル録画開始時間：{0}　終了時間：{1}", manualStart, manualStart.AddMinutes((double)Properties.Settings.Default.recordingMinutes));
                         updateVideoStatusLabel();
                         Program.LogWriteLine("動画を保存中です");
                         manualWorker.RunWorkerAsync();

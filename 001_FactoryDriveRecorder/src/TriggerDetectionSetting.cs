@@ -1494,7 +1494,7 @@ namespace FactoryDriveRecorder
             // 例外が発生するため、範囲チェックを行い、クリッピングする
             if ((cr_x + cr_width < moveX) || (cr_y + cr_height < moveY))
             {
-                return OpenCvSharp.Rect.Empty;
+                return new OpenCvSharp.Rect();
             }
 
             cr_x = (int)Math.Ceiling((double)(rect.X - moveX) / scale);
@@ -1507,7 +1507,7 @@ namespace FactoryDriveRecorder
 
             if ((cr_x > maxWidth) || (cr_y > maxHeight))
             {
-                return OpenCvSharp.Rect.Empty;
+                return new OpenCvSharp.Rect();
             }
 
             cr_width = (int)Math.Ceiling((double)rect.Width / scale);

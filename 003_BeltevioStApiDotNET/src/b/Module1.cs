@@ -62,50 +62,40 @@ namespace b
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		internal unsafe static extern void up(GenICam_3_2_Beltevio.gcstring* p0);
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		internal unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal static extern int __CxxQueryExceptionSize();
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern int __CxxDetectRethrow(void* p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		internal unsafe static extern void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal unsafe static extern StApi.IStFilterReleasable* uq(StApi.EStFilterType_t p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		internal unsafe static extern GenICam_3_2_Beltevio.gcstring* ur(GenICam_3_2_Beltevio.gcstring* p0, char* p1);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern GenICam_3_2_Beltevio.gcstring* ur(GenICam_3_2_Beltevio.gcstring* p0, sbyte* p1);
@@ -128,11 +118,9 @@ namespace b
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		internal unsafe static extern void* @new(uint p0);
 
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal unsafe static extern void delete(void* p0);
 
@@ -152,22 +140,18 @@ namespace b
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern StApi._SStDefectivePixelInformation_t* uz(std.ag* p0, uint p1);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern StApi.IStWndReleasable* va(StApi._EStWindowType_t p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		internal unsafe static extern GenICam_3_2_Beltevio.gcstring* ur(GenICam_3_2_Beltevio.gcstring* p0);
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		internal unsafe static extern GenICam_3_2_Beltevio.gcstring* vb(GenICam_3_2_Beltevio.gcstring_vector.iterator* p0);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -175,179 +159,144 @@ namespace b
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		internal unsafe static extern GenICam_3_2_Beltevio.gcstring_vector.iterator* vd(GenICam_3_2_Beltevio.gcstring_vector.iterator* p0);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern void ve(GenICam_3_2_Beltevio.gcstring_vector* p0);
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		internal unsafe static extern GenICam_3_2_Beltevio.gcstring_vector* vf(GenICam_3_2_Beltevio.gcstring_vector* p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern StApi.IStFilterReleasable* vg(StApi.IStSpecificTypeAllocator* p0);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern StApi.IStWndReleasable* vh(StApi.IStSpecificTypeAllocator* p0);
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		internal unsafe static extern StApi.IStWndReleasable* vi(StApi.IStAllocator* p0);
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern GenICam_3_2_Beltevio.bt* vj(GenICam_3_2_Beltevio.bt* p0, sbyte* p1, int p2, sbyte* p3);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern GenICam_3_2_Beltevio.GenericException* vl(GenICam_3_2_Beltevio.GenericException* p0, sbyte* p1, sbyte* p2, uint p3);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		internal unsafe static extern GenICam_3_2_Beltevio.DynamicCastException* vm(GenICam_3_2_Beltevio.DynamicCastException* p0, sbyte* p1, sbyte* p2, int p3);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		internal unsafe static extern GenICam_3_2_Beltevio.TimeoutException* vn(GenICam_3_2_Beltevio.TimeoutException* p0, sbyte* p1, sbyte* p2, int p3);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern GenICam_3_2_Beltevio.LogicalErrorException* vo(GenICam_3_2_Beltevio.LogicalErrorException* p0, sbyte* p1, sbyte* p2, int p3);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern GenICam_3_2_Beltevio.RuntimeException* vp(GenICam_3_2_Beltevio.RuntimeException* p0, sbyte* p1, sbyte* p2, int p3);
 
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal unsafe static extern GenICam_3_2_Beltevio.PropertyException* vq(GenICam_3_2_Beltevio.PropertyException* p0, sbyte* p1, sbyte* p2, int p3);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern GenICam_3_2_Beltevio.OutOfRangeException* vr(GenICam_3_2_Beltevio.OutOfRangeException* p0, sbyte* p1, sbyte* p2, int p3);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern GenICam_3_2_Beltevio.InvalidArgumentException* vs(GenICam_3_2_Beltevio.InvalidArgumentException* p0, sbyte* p1, sbyte* p2, int p3);
 
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal unsafe static extern StApi.CStWin32ErrorException* vt(StApi.CStWin32ErrorException* p0, int p1, sbyte* p2, sbyte* p3, sbyte* p4, int p5, sbyte* p6);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		internal unsafe static extern StApi.CStGenTLErrorException* vu(StApi.CStGenTLErrorException* p0, GenTL.GC_ERROR_LIST p1, sbyte* p2, sbyte* p3, sbyte* p4, int p5, sbyte* p6);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal unsafe static extern void vv(void* cookie);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern StApi.IStConverterReleasable* vw(StApi.EStConverterType_t p0);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal unsafe static extern StApi.IStGraphDataBufferListResizableReleasable* vx(StApi.IStSpecificTypeAllocator* p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		internal unsafe static extern void vy(StApi.IStImage* pReleasable);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		internal unsafe static extern StApi.IStFilterInfo* vz(StApi.EStFilterType_t p0);
 
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal unsafe static extern StApi.IStPixelComponentInfo* wa(StApi.EStPixelComponent_t p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		internal unsafe static extern StApi.IStPixelFormatInfo* wb(StApi.EStPixelFormatNamingConvention_t p0);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern StApi.IStFeatureBagReleasable* wc();
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern StApi.IStImageBufferReleasable* wd(StApi.IStAllocator* p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern GenICam_3_2_Beltevio.gcstring* we(GenICam_3_2_Beltevio.gcstring* p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		internal static extern uint wf();
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal static extern void wg();
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal static extern void wh(uint p0);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern void wi(GenICam_3_2_Beltevio.GenericException* p0);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern GenICam_3_2_Beltevio.GenericException* vl(GenICam_3_2_Beltevio.GenericException* p0, GenICam_3_2_Beltevio.GenericException* p1);
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		internal unsafe static extern char* wj(GenICam_3_2_Beltevio.gcstring.gcwchar* p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		internal unsafe static extern void wk(GenICam_3_2_Beltevio.gcstring.gcwchar* p0);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal unsafe static extern std.locale.id* wl(std.locale.id* p0, uint p1);
@@ -384,12 +333,10 @@ namespace b
 		[SuppressUnmanagedCodeSecurity]
 		internal unsafe static extern void wt(std.cj* p0);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal unsafe static extern StApi.IStFilerReleasable* wu(StApi.EStFilerType_t p0);
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal unsafe static extern StApi.IStSystemReleasable* wv(StApi._EStSystemVendor_t p0, StApi._EStInterfaceType_t p1);
@@ -398,7 +345,6 @@ namespace b
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 		internal unsafe static extern void* _getFiberPtrId();
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal static extern void _amsg_exit(int p0);
@@ -407,24 +353,20 @@ namespace b
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 		internal unsafe static extern void __security_init_cookie();
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal static extern void Sleep(uint p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		internal static extern void _cexit();
 
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		internal unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 		internal static extern void terminate();
 
 		internal unsafe static string mo(sbyte* str)
