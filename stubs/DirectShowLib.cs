@@ -114,17 +114,19 @@ namespace DirectShowLib
     {
         private class Pin : IPin
         {
+            internal int Device;
         }
 
         // Frame intervals in 100 ns units (30, 15, 10, 5 fps), held in native memory as DirectShow hands them out.
         private static readonly long[] Intervals = { 333333, 666666, 1000000, 2000000 };
         private static readonly IntPtr NativeIntervals = Copy(Intervals);
         private readonly int index;
-        private readonly Pin pin = new Pin();
+        private readonly Pin pin;
 
         internal SimUvcFilter(int index)
         {
             this.index = index;
+            pin = new Pin { Device = index };
         }
 
         private static IntPtr Copy(long[] values)
@@ -179,7 +181,7 @@ namespace DirectShowLib
         {
             ListSize = 0;
             FrameRates = IntPtr.Zero;
-            if (pPin != pin || iIndex != 0)
+            if (!IsMine(pPin) || iIndex != 0)
             {
                 return unchecked((int)0x80070057); // E_INVALIDARG
             }
@@ -190,8 +192,14 @@ namespace DirectShowLib
 
         public int GetCurrentActualFrameRate(IPin pPin, out long ActualFrameRate)
         {
-            ActualFrameRate = pPin == pin ? Intervals[0] : 0;
-            return pPin == pin ? 0 : unchecked((int)0x80070057);
+            ActualFrameRate = IsMine(pPin) ? Intervals[0] : 0;
+            return IsMine(pPin) ? 0 : unchecked((int)0x80070057);
+        }
+
+        // The filter is bound afresh for each control, so a pin of the same device is accepted.
+        private bool IsMine(IPin p)
+        {
+            return (p as Pin)?.Device == index;
         }
     }
 }

@@ -573,6 +573,24 @@ where NODE_TYPE : Beltevio.GenApiDotNET.IFloat
 
         }
 
+        private void Numeric<NODE_TYPE>(Beltevio.GenApiDotNET.INodeMap nodeMap, string nodeName)
+where NODE_TYPE : Beltevio.GenApiDotNET.IInteger
+        {
+            NODE_TYPE node = (NODE_TYPE)nodeMap[nodeName];
+
+            if (node.IsWritable != true)
+            {
+                return;
+            }
+
+            Program.LogWrite(nodeName);
+            Program.LogWrite(" Minimum={0}", node.Minimum);
+            Program.LogWrite(" Maximum={0}", node.Maximum);
+            Program.LogWriteLine();
+            cameraMinValue.Add(node.Minimum);
+            cameraMaxValue.Add(node.Maximum);
+        }
+
         private void Enumeration(Beltevio.GenApiDotNET.INodeMap nodeMap, string nodeName, int index)
         {
             Beltevio.GenApiDotNET.IEnum exposureModeEnum = nodeMap.GetNode<Beltevio.GenApiDotNET.IEnum>(nodeName);

@@ -775,7 +775,7 @@ namespace FactoryDriveRecorder
 		{
 			if (enabledDeviceList != null &&
 				enabledDeviceList.Count > 0 &&
-				enabledDeviceList[index].IsWhiteBalanceAvailable())
+				getEnableCamera(index)?.IsWhiteBalanceAvailable() == true)
 			{
 				colorDateTime.Visible = true;
 				dateTimeColorTrack.Visible = false;
@@ -909,7 +909,7 @@ namespace FactoryDriveRecorder
 		{
 			if (enabledDeviceList != null &&
 				enabledDeviceList.Count > 0 &&
-				enabledDeviceList[index].IsWhiteBalanceAvailable())
+				getEnableCamera(index)?.IsWhiteBalanceAvailable() == true)
 			{
 				colorInput.Visible = true;
 				inputTrack.Visible = false;

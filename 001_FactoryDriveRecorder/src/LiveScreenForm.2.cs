@@ -205,8 +205,8 @@ namespace FactoryDriveRecorder
                                 {
                                     // Gives the driver 10 buffers per Beltevio stream, so short
                                     // stalls in this loop do not drop frames straight away.
-                                    dataStreams[i].StreamBufferCount = (int)10;
-                                    arguments.Add(dataStreams[i]);
+                                    dataStreams[stream[(int)i]].StreamBufferCount = (int)10;
+                                    arguments.Add(dataStreams[stream[(int)i]]);
                                     arguments.Add(deviceList[dsDeviceIndex[(int)i]]);
                                 }
                                 arguments.Add(live[(int)i]);
@@ -236,7 +236,7 @@ namespace FactoryDriveRecorder
                                     //ワーカー終了処理
                                     for (int i = 0; i < deviceCount; i++)
                                     {
-                                        uint j = stream[i];
+                                        uint j = (uint)i;
 
                                         // Cancellation is only a request. The inner loop below
                                         // spins until both workers report that they are no longer
@@ -980,7 +980,7 @@ namespace FactoryDriveRecorder
                     string imageSaveFilePath = imageSavingFolder + imageFileName + "_" + fileNameSuffix + "_camera" + (num + 1) + "." + extension;
                     if (camImageInfo[num].Mat != null)
                     {
-                        if (Cv2.ImWrite(imageSaveFilePath, camImageInfo[num].Mat))
+                        if (Cv2.ImWrite(imageSaveFilePath.Replace('\\', Path.DirectorySeparatorChar), camImageInfo[num].Mat))
                         {
                             Program.LogWriteLine("画像を保存しました　" + imageSaveFilePath);
                         }

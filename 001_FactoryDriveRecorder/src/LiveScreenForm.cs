@@ -602,11 +602,9 @@ namespace FactoryDriveRecorder
             liveScreen.Invoke(new MethodInvoker(delegate {
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 Program.LogWriteLine("restartWorker_DoWork: state=" + state + " triggerState=" + triggerState);
-                // The state string compared here is "録画停止", but recordingButton_Click only ever
-                // sets "録画開始" or "録画終了". The manual branch matches only if other code sets that
-                // value. Trigger detection that is running ("検知終了") is always stopped by clicking
-                // the button.
-                if (state == "録画停止" || triggerState == "検知終了") {
+                // A running manual recording ("録画終了") or trigger detection ("検知終了") is
+                // stopped by clicking the button.
+                if (state == "録画終了" || triggerState == "検知終了") {
                     if( triggerState == "検知終了" )
                     {
                         // Setting this flag makes the stop branch of recordingButton_Click skip

@@ -149,7 +149,7 @@ namespace FactoryDriveRecorder
                 checkeDisckFull(aviPath);
 
                 // MJPEG 書き込み準備
-                video = new VideoWriter(aviPath, FourCC.MJPG, fps, new OpenCvSharp.Size(firstFrame.Width, firstFrame.Height), isColor);
+                video = new VideoWriter(aviPath.Replace('\\', Path.DirectorySeparatorChar), FourCC.MJPG, fps, new OpenCvSharp.Size(firstFrame.Width, firstFrame.Height), isColor);
                 Program.LogWriteLine($"プロパティ\u3000Width：{video.FrameSize.Width}\u3000Height：{video.FrameSize.Height}\u3000FPS：{video.Fps}");
 
                 state = STATE.INITIALIZED;

@@ -32,6 +32,18 @@ namespace Beltevio.StApiDotNET
             // generate a map of callback
             m_Dict = new Dictionary<IntPtr, CCallback>();
         }
+        // constructor for derived classes that hold no native converter yet
+        protected CStConverter()
+        {
+            m_Dict = new Dictionary<IntPtr, CCallback>();
+        }
+        /// <summary>
+        /// Forgets the native converter once the derived owner has released it.
+        /// </summary>
+        protected unsafe void ResetHandle()
+        {
+            m_pIStConverter = null;
+        }
         /// <summary>
         /// Each registration gets its own CCallback kept in m_Dict, keyed by the native registry
         /// pointer it returns, so the managed delegate stays reachable while native code may call

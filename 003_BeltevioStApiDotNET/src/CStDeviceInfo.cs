@@ -11,7 +11,7 @@ namespace Beltevio.StApiDotNET
     /// <summary>
     /// Borrowed pointer to device info; it is not released here and must not outlive the device.
     /// </summary>
-    internal class CStDeviceInfo : IStDeviceInfo
+    internal partial class CStDeviceInfo : IStDeviceInfo
     {
         unsafe private StApi.IStDeviceInfo* m_pIStDeviceInfo = null;
 

@@ -12,7 +12,7 @@ namespace Beltevio.StApiDotNET
     /// Does not own the native image; Handle exposes the raw pointer, which is only valid while the
     /// owner keeps the image alive.
     /// </summary>
-    internal class CStImage : IStImage
+    internal partial class CStImage : IStImage
     {
         unsafe private StApi.IStImage* m_pIStImage = null;
 

@@ -11,7 +11,7 @@ namespace Beltevio.StApiDotNET
     /// <summary>
     /// Borrowed stream buffer info pointer with no release; valid only while its buffer lives.
     /// </summary>
-    internal class CStStreamBufferInfo : IStStreamBufferInfo
+    internal partial class CStStreamBufferInfo : IStStreamBufferInfo
     {
         unsafe private StApi.IStStreamBufferInfo* m_pIStStreamBufferInfo = null;
 

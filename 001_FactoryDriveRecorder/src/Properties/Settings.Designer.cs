@@ -472,28 +472,28 @@ namespace FactoryDriveRecorder.Properties {
         [UserScopedSetting(), DefaultSettingValue("Line0")]
         public string inputPort7 { get { return ((string)(this["inputPort7"])); } set { this["inputPort7"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("IN ")]
+        [UserScopedSetting(), DefaultSettingValue("IN:")]
         public string inputAddString0 { get { return ((string)(this["inputAddString0"])); } set { this["inputAddString0"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("IN ")]
+        [UserScopedSetting(), DefaultSettingValue("IN:")]
         public string inputAddString1 { get { return ((string)(this["inputAddString1"])); } set { this["inputAddString1"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("IN ")]
+        [UserScopedSetting(), DefaultSettingValue("IN:")]
         public string inputAddString2 { get { return ((string)(this["inputAddString2"])); } set { this["inputAddString2"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("IN ")]
+        [UserScopedSetting(), DefaultSettingValue("IN:")]
         public string inputAddString3 { get { return ((string)(this["inputAddString3"])); } set { this["inputAddString3"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("IN ")]
+        [UserScopedSetting(), DefaultSettingValue("IN:")]
         public string inputAddString4 { get { return ((string)(this["inputAddString4"])); } set { this["inputAddString4"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("IN ")]
+        [UserScopedSetting(), DefaultSettingValue("IN:")]
         public string inputAddString5 { get { return ((string)(this["inputAddString5"])); } set { this["inputAddString5"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("IN ")]
+        [UserScopedSetting(), DefaultSettingValue("IN:")]
         public string inputAddString6 { get { return ((string)(this["inputAddString6"])); } set { this["inputAddString6"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("IN ")]
+        [UserScopedSetting(), DefaultSettingValue("IN:")]
         public string inputAddString7 { get { return ((string)(this["inputAddString7"])); } set { this["inputAddString7"] = value; } }
 
         [UserScopedSetting(), DefaultSettingValue("White")]

@@ -1,6 +1,7 @@
 #pragma warning disable
 namespace b
 {
+	using StApi = Beltevio.StApiDotNET.StApi;
 	using System;
 	using System.Diagnostics;
 	using System.Runtime.CompilerServices;

@@ -1,0 +1,117 @@
+namespace b
+{
+	using System;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.InteropServices;
+	using System.Security;
+
+	// Module1's own state and the few routines its present half calls (module start-up and exit).
+	internal partial class Module1
+	{
+		[FixedAddressValueType]
+		internal static uint __native_dllmain_reason = uint.MaxValue;
+
+		[FixedAddressValueType]
+		internal static __enative_startup_state __native_startup_state;
+
+		[FixedAddressValueType]
+		internal static bool ly;
+
+		[FixedAddressValueType]
+		internal static bool lz;
+
+		[FixedAddressValueType]
+		internal static bool ma;
+
+		[FixedAddressValueType]
+		internal static bool me;
+
+		[FixedAddressValueType]
+		internal static int mb;
+
+		[FixedAddressValueType]
+		internal static uint mi;
+
+		[FixedAddressValueType]
+		internal unsafe static delegate*<void>* mj;
+
+		[FixedAddressValueType]
+		internal unsafe static delegate*<void>* mk;
+
+		// The default domain is the one that runs the native start-up.
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal static bool st()
+		{
+			return AppDomain.CurrentDomain.IsDefaultAppDomain();
+		}
+
+		// Native start-up is pending until a load reason was recorded.
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal static bool su()
+		{
+			return __native_dllmain_reason == uint.MaxValue;
+		}
+
+		[SecurityCritical]
+		internal static void sx()
+		{
+			ly = true;
+		}
+
+		[SecurityCritical]
+		internal unsafe static void tl(LanguageSupport* pLanguageSupport)
+		{
+			if (sv())
+			{
+				tg(pLanguageSupport);
+			}
+			tk(pLanguageSupport);
+			lz = true;
+		}
+
+		[SecurityCritical]
+		internal static void to()
+		{
+			ly = false;
+			lz = false;
+		}
+
+		[SecurityCritical]
+		internal unsafe static void ub(object value)
+		{
+			ml = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+		}
+
+		[SecuritySafeCritical]
+		internal static object uc()
+		{
+			ValueType handle = tz();
+			return handle == null ? null : ((GCHandle)handle).Target;
+		}
+
+		[SecurityCritical]
+		internal unsafe static void ud()
+		{
+			if (ml != null)
+			{
+				GCHandle.FromIntPtr(new IntPtr(ml)).Free();
+				ml = null;
+			}
+		}
+
+		// The app-domain exit list is dropped.
+		[SecurityCritical]
+		internal unsafe static void _app_exit_callback()
+		{
+			__exit_list_size_app_domain = 0;
+			__onexitend_app_domain = __onexitbegin_app_domain;
+		}
+
+		// The process exit list is dropped.
+		[SecurityCritical]
+		internal unsafe static void _exit_callback()
+		{
+			mk = mj;
+		}
+	}
+}

@@ -1,0 +1,221 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Beltevio.GenApiDotNET;
+using FactoryDriveRecorder.Properties;
+using FactoryDriveRecorder.RecorderSettings;
+using Xunit;
+
+namespace FactoryDriveRecorder.Tests
+{
+    /// <summary>The settings dialog as the main window's settings button opens it, and its sub-dialogs.</summary>
+    public class SettingsDialogTests
+    {
+        /// <summary>Opens the main window and saves the settings the fixture set, as Cancel reloads them.</summary>
+        static LiveScreenForm Open()
+        {
+            LiveScreenForm f = LiveScreenFormTests.Open();
+            Settings.Default.Save();
+            return f;
+        }
+
+        static T Wait<T>() where T : Form
+        {
+            T form = null;
+            Assert.True(TestEnv.WaitUntil(() => (form = TestEnv.OnUi(() => Application.OpenForms.OfType<T>().FirstOrDefault(o => o.Visible))) != null, 20000));
+            return form;
+        }
+
+        /// <summary>Clicks the settings button; <paramref name="closed"/> ends when the click handler returns.</summary>
+        static AdvancedSetting Dialog(LiveScreenForm f, out Task closed)
+        {
+            closed = LiveScreenFormTests.Click(f, "settingButton");
+            AdvancedSetting d = Wait<AdvancedSetting>();
+            Assert.True(TestEnv.WaitUntil(() => TestEnv.Field<bool>(d, "cameraPreviewRunning")));
+            return d;
+        }
+
+        static void Call(Form d, string handler) => TestEnv.OnUi(() => TestEnv.Call(d, handler, null, EventArgs.Empty));
+
+        /// <summary>Runs a handler that shows a modal sub-dialog, without waiting for it.</summary>
+        static void Post(Form d, string handler) => TestEnv.OnUi(() => d.BeginInvoke((MethodInvoker)(() => TestEnv.Call(d, handler, null, EventArgs.Empty))));
+
+        static void Finish(Form d, string handler, Task closed)
+        {
+            Call(d, handler);
+            Assert.True(closed.Wait(60000));
+        }
+
+        static T Ctl<T>(object form, string name) => TestEnv.Field<T>(form, name);
+
+        [Fact]
+        public void RemovesAndRegistersACameraAndTheMainWindowFollows()
+        {
+            LiveScreenForm f = Open();
+            try
+            {
+                string name = Settings.Default.cameraDevice1;
+                AdvancedSetting d = Dialog(f, out Task closed);
+                TestEnv.OnUi(() => Ctl<ComboBox>(d, "cameraNo").SelectedIndex = 1);
+                Call(d, "登録したカメラを削除ToolStripMenuItem_Click");
+                Finish(d, "applyButton_Click", closed);
+                Assert.Equal("", Settings.Default.cameraDevice1);
+                Assert.DoesNotContain(AdvancedSetting.enabledDeviceList, c => c.index == 1);
+                Assert.False(TestEnv.OnUi(() => Ctl<Label[]>(f, "cameraInfoLabel")[1].Visible));
+
+                LiveScreenForm.camImageInfo[1] = new LiveScreenForm.CameraImageInfo(null, false);
+                d = Dialog(f, out closed);
+                TestEnv.OnUi(() =>
+                {
+                    Ctl<ComboBox>(d, "cameraNo").SelectedIndex = 1;
+                    Ctl<ListBox>(d, "recognizedCameraList").SelectedItem = name;
+                });
+                Call(d, "registButton_Click");
+                Finish(d, "applyButton_Click", closed);
+                Settings.Default.Reload();
+                Assert.Equal(name, Settings.Default.cameraDevice1);
+                Assert.True(TestEnv.OnUi(() => Ctl<Label[]>(f, "cameraInfoLabel")[1].Visible));
+                Assert.True(TestEnv.WaitUntil(() => LiveScreenForm.camImageInfo[1].Mat != null, 20000));
+            }
+            finally
+            {
+                TestEnv.Close(f);
+            }
+        }
+
+        [Fact]
+        public void AChangedExposureReachesTheCameraAndCancelRestoresItAndTheSettings()
+        {
+            LiveScreenForm f = Open();
+            try
+            {
+                FloatNode exposure = DeviceListContoller.Instance.deviceList
+                    .First(c => c.GetIStDeviceInfo().DisplayName == Settings.Default.cameraDevice0)
+                    .GetRemoteIStPort().GetINodeMap().GetNode<FloatNode>("ExposureTime");
+                double before = exposure.Value;
+                decimal minutes = Settings.Default.recordingMinutes;
+                AdvancedSetting d = Dialog(f, out Task closed);
+                decimal value = TestEnv.OnUi(() =>
+                {
+                    NumericUpDown n = Ctl<NumericUpDown>(d, "exposureTime");
+                    decimal v = Math.Round((n.Minimum + n.Maximum) / 3);
+                    n.Value = v == n.Value ? v + 1 : v;
+                    d.recordingMinutes.Value = minutes == 7 ? 8 : 7;
+                    return n.Value;
+                });
+                Assert.True(TestEnv.WaitUntil(() => exposure.Value == (double)value));
+                Finish(d, "cancelButton_Click", closed);
+                Assert.Equal(before, exposure.Value);
+                Assert.Equal(minutes, Settings.Default.recordingMinutes);
+            }
+            finally
+            {
+                TestEnv.Close(f);
+            }
+        }
+
+        [Fact]
+        public void ApplyKeepsTheChangedSettingsAcrossReload()
+        {
+            LiveScreenForm f = Open();
+            try
+            {
+                decimal minutes = Settings.Default.recordingMinutes == 7 ? 8 : 7;
+                AdvancedSetting d = Dialog(f, out Task closed);
+                TestEnv.OnUi(() =>
+                {
+                    d.recordingMinutes.Value = minutes;
+                    Ctl<TextBox>(d, "videoFileName").Text = "line2";
+                });
+                Finish(d, "applyButton_Click", closed);
+                Settings.Default.Reload();
+                Assert.Equal(minutes, Settings.Default.recordingMinutes);
+                Assert.Equal("line2", Settings.Default.videoFileName);
+            }
+            finally
+            {
+                TestEnv.Close(f);
+            }
+        }
+
+        [Fact]
+        public void AnAreaDrawnInTheDetectionDialogIsSavedByApply()
+        {
+            LiveScreenForm f = Open();
+            try
+            {
+                AdvancedSetting d = Dialog(f, out Task closed);
+                Post(d, "settingPointDifferenceButton_Click");
+                TriggerDetectionSetting t = Wait<TriggerDetectionSetting>();
+                Rectangle saved = TestEnv.OnUi(() =>
+                {
+                    PictureBox layer = Ctl<PictureBox>(t, "drawLayer");
+                    TestEnv.Call(t, "point3_MouseDown", layer, new MouseEventArgs(MouseButtons.Left, 1, 100, 80, 0));
+                    TestEnv.Call(t, "point3_MouseUp", layer, new MouseEventArgs(MouseButtons.Left, 1, 200, 160, 0));
+                    t.detectionSaveButton.PerformClick();
+                    return Ctl<Rectangle[]>(t, "rect")[0];
+                });
+                Assert.True(TestEnv.WaitUntil(() => TestEnv.OnUi(() => d.Visible && !t.Visible)));
+                Assert.True(saved.Width > 0 && saved.Height > 0);
+                Finish(d, "applyButton_Click", closed);
+                Settings.Default.Reload();
+                Assert.Equal(saved, TriggerSettingsEditor.readRect(0, 0));
+            }
+            finally
+            {
+                TestEnv.Close(f);
+            }
+        }
+
+        [Fact]
+        public void TheTriggerSignalDialogWritesTheEdgeOfEachCamera()
+        {
+            LiveScreenForm f = Open();
+            try
+            {
+                bool high = TriggerSettingsEditor.ReadCameraLineEdgeOn(1);
+                AdvancedSetting d = Dialog(f, out Task closed);
+                Post(d, "signalTriggerSettings_Click");
+                TriggerSignalSettings s = Wait<TriggerSignalSettings>();
+                TestEnv.OnUi(() =>
+                {
+                    Ctl<ComboBox>(Ctl<TriggerSignalSettingsPanel[]>(s, "panels")[1], "selectEdge").SelectedIndex = high ? 1 : 0;
+                    Ctl<Button>(s, "okButton").PerformClick();
+                });
+                Assert.True(TestEnv.WaitUntil(() => s.IsDisposed));
+                Finish(d, "applyButton_Click", closed);
+                Settings.Default.Reload();
+                Assert.Equal(!high, TriggerSettingsEditor.ReadCameraLineEdgeOn(1));
+            }
+            finally
+            {
+                TestEnv.Close(f);
+            }
+        }
+
+        [Fact]
+        public void ChangingTheCameraKindAsksForTheRestartAndNoKeepsTheDialogOpen()
+        {
+            LiveScreenForm f = Open();
+            try
+            {
+                AdvancedSetting d = Dialog(f, out Task closed);
+                TestEnv.OnUi(() => Ctl<RadioButton>(d, "uvc").Checked = true);
+                Task apply = Task.Run(() => Call(d, "applyButton_Click"));
+                Assert.Equal(Resources.ChangeStartup_Message, LiveScreenFormTests.TakeMessageBox());
+                Assert.True(apply.Wait(10000));
+                Assert.False(AdvancedSetting.execRestart);
+                Assert.True(TestEnv.OnUi(() => d.Visible));
+                Finish(d, "cancelButton_Click", closed);
+                Assert.True(Settings.Default.gigeUSB);
+                Assert.False(Settings.Default.uvc);
+            }
+            finally
+            {
+                TestEnv.Close(f);
+            }
+        }
+    }
+}
