@@ -838,7 +838,7 @@ where NODE_TYPE : Beltevio.GenApiDotNET.IInteger
             InitCameraSelect();
             InitTriggerCamera();
 
-            List<IPAddress> ipAddressList = IPGlobalProperties.GetIPGlobalProperties().GetUnicastAddresses()
+            List<IPAddress> ipAddressList = NetworkInterface.GetAllNetworkInterfaces().SelectMany(n => n.GetIPProperties().UnicastAddresses)
                 .Select(info => info.Address)
                 .Where(address => address.AddressFamily == AddressFamily.InterNetwork)
                 .ToList();

@@ -121,15 +121,11 @@ namespace FactoryDriveRecorder
 
         private void LiveScreenForm_FormClosing_1(object sender, FormClosingEventArgs e)
         {
-            // 録画・検知を止め、録画ファイルを閉じ終わるまで待つ
+            // 録画・検知を止め、録画ファイルを閉じ（結合し）終わるまで待つ
             if (state == "録画終了") state = "録画開始";
-            if (triggerState == "検知終了")
-            {
-                tcpTriggerRecStop = true;
-                recordingButton.PerformClick();
-            }
+            if (triggerState == "検知終了") triggerState = "検知開始";
             alwaysRecordingButton.Checked = false;
-            while (isRecording || isAlwaysRecording || manualWorker.IsBusy || alwaysWorker.IsBusy)
+            while (isRecording || isAlwaysRecording || manualWorker.IsBusy || alwaysWorker.IsBusy || taskCombineVideo.Any(t => t != null && !t.IsCompleted))
             {
                 Application.DoEvents();
                 Thread.Sleep(10);

@@ -136,8 +136,12 @@ namespace FactoryDriveRecorder
             catch (Exception ex)
             {
                 isRecording = false;
+                foreach (CameraInfo info in AdvancedSetting.enabledDeviceList) timeRecord[info.index].WriteEndMJPEG();
                 Program.ErrorLogWriteLine(ex.Message);
                 Program.ErrorLogWriteLine(ex.StackTrace);
+                RecordingAborted();
+                triggerState = "検知開始";
+                MessageBox.Show(Properties.Resources.Warning_recording_abort_Message, Properties.Resources.Warning_recording_abort_Title);
             }
         }
 
@@ -193,6 +197,7 @@ namespace FactoryDriveRecorder
             // モーション検知：前回の検知時の画像、マスター画像比較：マスター画像
             var reference = new Mat[n];
             List<CameraInfo> cameras = AdvancedSetting.enabledDeviceList.ToList();
+            Exception error = null;
             clearAllStreamQueue();
             tcpTriggerEvent = false;
             isRecording = true;
@@ -294,13 +299,9 @@ namespace FactoryDriveRecorder
             }
             catch (Exception ex)
             {
+                error = ex;
                 Program.ErrorLogWriteLine(ex.Message);
                 Program.ErrorLogWriteLine(ex.StackTrace);
-                string msg = type == Record.RECORDING_TYPE.TRIGGER_MOTION_DETECT ? Properties.Resources.motionDetectWorker_msg
-                    : type == Record.RECORDING_TYPE.TRIGGER_MASTER_IMAGE ? Properties.Resources.masterComparisonWorker_msg : Properties.Resources.signalComparisonWorker_msg;
-                string caption = type == Record.RECORDING_TYPE.TRIGGER_MOTION_DETECT ? Properties.Resources.motionDetectWorker_caption
-                    : type == Record.RECORDING_TYPE.TRIGGER_MASTER_IMAGE ? Properties.Resources.masterComparisonWorker_caption : Properties.Resources.signalComparisonWorker_caption;
-                MessageBox.Show(msg, caption);
             }
             finally
             {
@@ -319,6 +320,15 @@ namespace FactoryDriveRecorder
                 }
                 isRecording = false;
                 invokeVideoStatusLabel();
+            }
+            if (error != null)
+            {
+                // 検知を中断して待機状態に戻す
+                RecordingAborted();
+                triggerState = "検知開始";
+                bool motion = type == Record.RECORDING_TYPE.TRIGGER_MOTION_DETECT, master = type == Record.RECORDING_TYPE.TRIGGER_MASTER_IMAGE;
+                MessageBox.Show(motion ? Properties.Resources.motionDetectWorker_msg : master ? Properties.Resources.masterComparisonWorker_msg : Properties.Resources.signalComparisonWorker_msg,
+                    motion ? Properties.Resources.motionDetectWorker_caption : master ? Properties.Resources.masterComparisonWorker_caption : Properties.Resources.signalComparisonWorker_caption);
             }
         }
 

@@ -9,7 +9,6 @@ namespace Beltevio.StApiDotNET.StApi
     public struct IStAllocator { }
     public struct IStSpecificTypeAllocator { }
     public struct IStFeatureBagReleasable { }
-    public struct IStFilerReleasableBase { }
     public struct IStGraphDataBufferList { }
     public struct IStGraphDataBufferListResizableReleasable { }
     public struct IStImageBufferReleasable { }

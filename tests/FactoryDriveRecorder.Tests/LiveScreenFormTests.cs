@@ -24,6 +24,8 @@ namespace FactoryDriveRecorder.Tests
             TestEnv.SimLine(null);
             Settings.Default.dateTimePosition0 = 0;
             Settings.Default.inputPosition0 = 0;
+            Settings.Default.uvc = false;
+            Environment.SetEnvironmentVariable("BELTEVIO_SIM_UVC", null);
         }
 
         /// <summary>Opens the window and waits until every registered camera has delivered a frame.</summary>
@@ -109,6 +111,25 @@ namespace FactoryDriveRecorder.Tests
             Assert.True(TestEnv.WaitUntil(() => closerTo("ON", "OFF")));
             TestEnv.SimLine(false);
             Assert.True(TestEnv.WaitUntil(() => closerTo("OFF", "ON")));
+        }
+
+        [Fact]
+        public void AGigECameraAfterAUvcOneStreamsAndTheWindowStillCloses()
+        {
+            // Slot 1: a UVC camera (not grabbed here), slot 2: a GigE camera. Worker, stream and slot numbers differ.
+            TestEnv.SimCameras(1);
+            Environment.SetEnvironmentVariable("BELTEVIO_SIM_UVC", "1");
+            Settings.Default.uvc = true;
+            UvcDeviceListContoller.Instance.Initialize();
+            DeviceListContoller.Instance.Initialize();
+            Settings.Default.cameraDevice0 = UvcDeviceListContoller.Instance.deviceList[0].Name;
+            Settings.Default.cameraDevice1 = DeviceListContoller.Instance.deviceList.Single().GetIStDeviceInfo().DisplayName;
+            DeviceListContoller.Instance.Dispose();
+            UvcDeviceListContoller.Instance.Dispose();
+            Array.Clear(LiveScreenForm.camImageInfo, 0, LiveScreenForm.camImageInfo.Length);
+            f = TestEnv.OnUi(() => { var form = new LiveScreenForm(); form.Show(); return form; });
+            Assert.True(TestEnv.WaitUntil(() => LiveScreenForm.camImageInfo[1].Mat != null, 20000));
+            Assert.True(Task.Run(() => TestEnv.Close(f)).Wait(30000));
         }
 
         [Fact]

@@ -108,6 +108,22 @@ namespace FactoryDriveRecorder.Tests
         }
 
         [Fact]
+        public void ARestartDuringManualRecordingStopsItAndStartsItAgain()
+        {
+            string folder = NewFolder("restart");
+            f = Open();
+            Click(f, "recordingButton").Wait();
+            Assert.True(TestEnv.WaitUntil(() => TestEnv.OnUi(() => Ctl<Button>(f, "recordingButton").Enabled)));
+            var restart = Ctl<BackgroundWorker>(f, "restartWorker");
+            TestEnv.OnUi(() => restart.RunWorkerAsync());
+            Assert.True(TestEnv.WaitUntil(() => !restart.IsBusy, 60000));
+            Assert.True(TestEnv.WaitUntil(() => !Idle(f) && TestEnv.OnUi(() => Ctl<Button>(f, "recordingButton").Enabled)));
+            Click(f, "recordingButton").Wait();
+            Assert.True(TestEnv.WaitUntil(() => Idle(f)));
+            Assert.Equal(4, Directory.GetFiles(Path.Combine(folder, "Manual"), "*.avi").Length);
+        }
+
+        [Fact]
         public void ContinuousRecordingStartsNewFilesAfterTheIntervalAndRemovesOldOnes()
         {
             string folder = NewFolder("always");

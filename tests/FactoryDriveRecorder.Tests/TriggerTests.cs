@@ -179,7 +179,8 @@ namespace FactoryDriveRecorder.Tests
             TestEnv.OnUi(() => Ctl<ComboBox>(f, "recordingType").SelectedIndex = 1);
             Click(f, "recordingButton");
             Assert.Equal(Resources.master_recordingButton_Click, TakeMessageBox());
-            Assert.True(TestEnv.WaitUntil(() => TestEnv.Field<string>(f, "triggerState") == "検知開始"));
+            Assert.True(TestEnv.WaitUntil(() => TestEnv.OnUi(() => Ctl<Button>(f, "recordingButton").Enabled)));
+            Assert.Equal("検知開始", TestEnv.Field<string>(f, "triggerState"));
             Assert.False(TestEnv.Field<bool>(f, "isRecording"));
         }
 
