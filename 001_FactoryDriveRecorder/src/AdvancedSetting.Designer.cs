@@ -316,8 +316,8 @@ namespace FactoryDriveRecorder
 			isShowing = false;
 
 			// 画面閉じる その際触ると画面がクラッシュするため触らない
-			this.Close();
 			this.Enabled = true;
+			this.Close();
 			System.Windows.Forms.Cursor.Current = preCursor;
 		}
 
@@ -350,8 +350,8 @@ namespace FactoryDriveRecorder
 			advancesSaving.Close();
 			isShowing = false;
 			// 画面閉じる
-			this.Close();
 			this.Enabled = true;
+			this.Close();
 			System.Windows.Forms.Cursor.Current = preCursor;
 		}
 

@@ -97,6 +97,8 @@ namespace FactoryDriveRecorder.Tests
                 double before = exposure.Value;
                 decimal minutes = Settings.Default.recordingMinutes;
                 AdvancedSetting d = Dialog(f, out Task closed);
+                // The values loaded on opening are written first: a change made before would be overwritten.
+                Assert.True(TestEnv.WaitUntil(() => !new[] { "saveExposureFlag", "saveGainFlag", "saveFramerateFlag", "saveWhiteBalanceFlag" }.Any(n => Ctl<bool>(d, n))));
                 decimal value = TestEnv.OnUi(() =>
                 {
                     NumericUpDown n = Ctl<NumericUpDown>(d, "exposureTime");

@@ -35,12 +35,18 @@ namespace FactoryDriveRecorder.Tests
         internal static void Init()
         {
             Directory.CreateDirectory(Home);
+            EventHandler clean = (s, e) => { try { Directory.Delete(Home, true); } catch (Exception) { } };
+            AppDomain.CurrentDomain.DomainUnload += clean;
+            AppDomain.CurrentDomain.ProcessExit += clean;
             Environment.SetEnvironmentVariable("HOME", Home);
             Environment.SetEnvironmentVariable("USERPROFILE", Home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, ".local", "share"));
             // Else Mono's WinForms initialises GTK 2 for the desktop colours, which aborts beside OpenCV's GTK 3.
             Environment.SetEnvironmentVariable("DESKTOP_SESSION", "KDE");
+            // OpenCV's native library exports its own libjpeg (70): loaded before libgdiplus (libjpeg 62) its JPEG calls
+            // stay its own; loaded after, they bind to libjpeg 62 and crash. (GDI+ JPEG then fails with an exception.)
+            OpenCvSharp.Cv2.GetVersionString();
             SimCameras(2);
             SimFrames(null);
             SimLine(null);
@@ -59,10 +65,7 @@ namespace FactoryDriveRecorder.Tests
         public static void SimLine(bool? on)
         {
             string file = Path.Combine(Home, "line.txt");
-            if (on.HasValue)
-            {
-                File.WriteAllText(file, on.Value ? "1" : "0");
-            }
+            if (on.HasValue) File.WriteAllText(file, on.Value ? "1" : "0");
             Environment.SetEnvironmentVariable("BELTEVIO_SIM_LINE", on.HasValue ? file : null);
         }
 

@@ -376,22 +376,22 @@ namespace FactoryDriveRecorder.Properties {
         [UserScopedSetting(), DefaultSettingValue("")]
         public string triggerReceiveDeviceName { get { return ((string)(this["triggerReceiveDeviceName"])); } set { this["triggerReceiveDeviceName"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("Video")]
+        [UserScopedSetting(), DefaultSettingValue("")]
         public string videoSavingFolder { get { return ((string)(this["videoSavingFolder"])); } set { this["videoSavingFolder"] = value; } }
 
         [UserScopedSetting(), DefaultSettingValue("video")]
         public string videoFileName { get { return ((string)(this["videoFileName"])); } set { this["videoFileName"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("Image")]
+        [UserScopedSetting(), DefaultSettingValue("")]
         public string imageSavingFolder { get { return ((string)(this["imageSavingFolder"])); } set { this["imageSavingFolder"] = value; } }
 
         [UserScopedSetting(), DefaultSettingValue("image")]
         public string imageFileName { get { return ((string)(this["imageFileName"])); } set { this["imageFileName"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("jpg")]
+        [UserScopedSetting(), DefaultSettingValue("png")]
         public string imageType { get { return ((string)(this["imageType"])); } set { this["imageType"] = value; } }
 
-        [UserScopedSetting(), DefaultSettingValue("HTML")]
+        [UserScopedSetting(), DefaultSettingValue("")]
         public string HTMLSavingFolder { get { return ((string)(this["HTMLSavingFolder"])); } set { this["HTMLSavingFolder"] = value; } }
 
         [UserScopedSetting(), DefaultSettingValue("127.0.0.1")]
