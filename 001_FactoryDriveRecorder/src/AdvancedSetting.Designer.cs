@@ -425,7 +425,7 @@ namespace FactoryDriveRecorder
 							// 画像更新
 							if (saveCount >= 5000)
 							{
-								previewLayer.BackgroundImage = LiveScreenForm.streamList[previewCameraIdx].Mat.ToBitmap();
+								previewLayer.Invoke((Action)(() => previewLayer.BackgroundImage = LiveScreenForm.streamList[previewCameraIdx].Mat.ToBitmap()));
 								saveCount = 0;
 							}
 							saveCount++;
@@ -440,7 +440,7 @@ namespace FactoryDriveRecorder
 				{
 					previewLayer.BackgroundImage = null;
 				}
-				Application.DoEvents();
+				System.Threading.Thread.Yield();
 			}
 		}
 
