@@ -10,10 +10,11 @@ using Beltevio.GenApiDotNET;
 namespace Beltevio.StApiDotNET
 {
     /// <summary>
-    /// Base of the display windows; derived classes set and clear the native pointer.
+    /// Base of the display windows; derived classes create the native window, Dispose releases it.
     /// </summary>
-    public class CStWnd : IStWnd
+    public class CStWnd : IStWnd, IDisposable
     {
+        unsafe protected StApi.IStWndReleasable* m_pIStWndReleasable = null;
         unsafe protected StApi.IStWnd* m_pIStWnd = null;
 
         protected CStWnd()
@@ -36,18 +37,6 @@ namespace Beltevio.StApiDotNET
             CheckStatus();
             m_pIStWnd->Show(windowMode == eStWindowMode.Modal);
         }
-    }
-
-    public class CStImageDisplayWnd : CStWnd, IStImageDisplayWnd, IDisposable
-    {
-        unsafe private StApi.IStWndReleasable* m_pIStWndReleasable = null;
-
-        // constructor
-        public unsafe CStImageDisplayWnd()
-        {
-            m_pIStWndReleasable = StApiNative.CreateIStWnd(StApi._EStWindowType_t.StWindowType_ImageDisplay);
-            m_pIStWnd = (StApi.IStWnd*)m_pIStWndReleasable;
-        }
         public unsafe void Dispose()
         {
             if (m_pIStWndReleasable != null)
@@ -60,13 +49,21 @@ namespace Beltevio.StApiDotNET
         }
     }
 
+    public class CStImageDisplayWnd : CStWnd, IStImageDisplayWnd, IDisposable
+    {
+        // constructor
+        public unsafe CStImageDisplayWnd()
+        {
+            m_pIStWndReleasable = StApiNative.CreateIStWnd(StApi._EStWindowType_t.StWindowType_ImageDisplay);
+            m_pIStWnd = (StApi.IStWnd*)m_pIStWndReleasable;
+        }
+    }
+
     /// <summary>
     /// Lists the registered node trees with their values; the values can be set in the window.
     /// </summary>
     public class CStNodeMapDisplayWnd : CStWnd, IStNodeMapDisplayWnd, IDisposable
     {
-        unsafe private StApi.IStWndReleasable* m_pIStWndReleasable = null;
-
         // constructor
         public unsafe CStNodeMapDisplayWnd()
         {
@@ -77,16 +74,6 @@ namespace Beltevio.StApiDotNET
         {
             CheckStatus();
             ((StApi.IStNodeMapDisplayWnd*)m_pIStWnd)->RegisterINode((GenApi_3_2_Beltevio.INode*)((Node)node).Handle.ToPointer(), name);
-        }
-        public unsafe void Dispose()
-        {
-            if (m_pIStWndReleasable != null)
-            {
-                m_pIStWndReleasable->Release();
-                m_pIStWndReleasable = null;
-            }
-            m_pIStWnd = null;
-            GC.SuppressFinalize(this);
         }
     }
 }
