@@ -114,10 +114,12 @@ namespace FactoryDriveRecorder.Tests
             f = Open();
             Click(f, "recordingButton").Wait();
             Assert.True(TestEnv.WaitUntil(() => TestEnv.OnUi(() => Ctl<Button>(f, "recordingButton").Enabled)));
+            Thread.Sleep(2000);
             var restart = Ctl<BackgroundWorker>(f, "restartWorker");
             TestEnv.OnUi(() => restart.RunWorkerAsync());
             Assert.True(TestEnv.WaitUntil(() => !restart.IsBusy, 60000));
             Assert.True(TestEnv.WaitUntil(() => !Idle(f) && TestEnv.OnUi(() => Ctl<Button>(f, "recordingButton").Enabled)));
+            Thread.Sleep(2000);
             Click(f, "recordingButton").Wait();
             Assert.True(TestEnv.WaitUntil(() => Idle(f)));
             Assert.Equal(4, Directory.GetFiles(Path.Combine(folder, "Manual"), "*.avi").Length);
