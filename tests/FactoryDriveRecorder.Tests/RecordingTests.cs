@@ -24,7 +24,7 @@ namespace FactoryDriveRecorder.Tests
             Settings.Default.recordingMinutes = 5;
             Settings.Default.recordingIntervalTime = 10;
             Settings.Default.recordingDays = 7;
-            Settings.Default.imageType = "jpg";
+            Settings.Default.imageType = "png";
         }
 
         private static string NewFolder(string name)

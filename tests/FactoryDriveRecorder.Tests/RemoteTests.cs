@@ -119,7 +119,7 @@ namespace FactoryDriveRecorder.Tests
         {
             OpenListening();
             Send("capture");
-            Assert.True(TestEnv.WaitUntil(() => Directory.Exists(folder) && Directory.GetFiles(folder, "*.jpg").Length == 2));
+            Assert.True(TestEnv.WaitUntil(() => Directory.Exists(folder) && Directory.GetFiles(folder, "*.png").Length == 2));
         }
 
         [Fact]
