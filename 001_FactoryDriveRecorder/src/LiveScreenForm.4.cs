@@ -80,12 +80,7 @@ namespace FactoryDriveRecorder
             }
             InitTriggerState();
 
-            // トリガー種別は設定画面のラジオボタンの表示名（録画開始時に比較される）
-            using (AdvancedSetting advancedSetting = new AdvancedSetting())
-            {
-                AdvancedSetting.setTriggerTypeName = advancedSetting.setTriggerType();
-            }
-            triggerType.Text = AdvancedSetting.setTriggerTypeName;
+            updateTriggerTypeName();
             recordingType.SelectedIndex = 0;
 
             help.SetToolTip(helpButton, Properties.Resources.ToolTipInit_msg1);
@@ -227,6 +222,18 @@ namespace FactoryDriveRecorder
                 }
                 Thread.Sleep(interval);
             }
+        }
+
+        /// <summary>
+        /// 保存されたトリガー種別を設定画面のラジオボタンの表示名で表示する（録画開始時に比較される）
+        /// </summary>
+        private void updateTriggerTypeName()
+        {
+            using (AdvancedSetting advancedSetting = new AdvancedSetting())
+            {
+                AdvancedSetting.setTriggerTypeName = advancedSetting.setTriggerType();
+            }
+            triggerType.Text = AdvancedSetting.setTriggerTypeName;
         }
 
         private void recordingType_SelectedIndexChanged(object sender, EventArgs e)

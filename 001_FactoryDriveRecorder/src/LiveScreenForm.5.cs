@@ -699,10 +699,7 @@ namespace FactoryDriveRecorder
                     Settings.Default.masterComparisonCheck = kind == masterStr;
                     Settings.Default.triggerSignalCheck = kind == signalStr;
                     Settings.Default.Save();
-                    using (AdvancedSetting advancedSetting = new AdvancedSetting())
-                    {
-                        triggerType.Text = advancedSetting.setTriggerType();
-                    }
+                    updateTriggerTypeName();
                 }
             }
         }

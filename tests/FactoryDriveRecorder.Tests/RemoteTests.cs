@@ -132,6 +132,7 @@ namespace FactoryDriveRecorder.Tests
             Assert.False(Settings.Default.timeTriggerCheck || Settings.Default.masterComparisonCheck || Settings.Default.triggerSignalCheck);
             string text = TestEnv.OnUi(() => { using (var a = new AdvancedSetting()) return a.motionDetectionCheck.Text; });
             Assert.Equal(text, TestEnv.OnUi(() => Ctl<Label>(f, "triggerType").Text));
+            Assert.Equal(text, AdvancedSetting.setTriggerTypeName);
             Assert.True(Idle() && TestEnv.Field<string>(f, "triggerState") == "検知開始");
             Assert.Equal(name, Settings.Default.videoFileName);
             Assert.False(Directory.Exists(folder));
