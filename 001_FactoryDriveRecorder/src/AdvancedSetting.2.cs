@@ -107,6 +107,8 @@ namespace FactoryDriveRecorder
             Program.LogWriteLine("検知箇所・差分値設定画面を表示します");
             triggerDetectionSetting.Owner = this;
             triggerDetectionSetting.ShowDialog();
+            // Mono leaves this window disabled when the modal child ends by Hide() (Windows enables it again itself).
+            Enabled = true;
         }
 
         private void triggerSignalCamera_CheckedChanged(object sender, EventArgs e)

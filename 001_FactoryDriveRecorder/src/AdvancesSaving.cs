@@ -116,7 +116,7 @@ namespace FactoryDriveRecorder
             this.Icon = (Icon)resources.GetObject("$this.Icon");
             this.Name = "AdvancesSaving";
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "保存中";
+            resources.ApplyResources(this, "$this");
             this.TopMost = true;
             this.FormClosing += new FormClosingEventHandler(this.AdvancesSaving_FormClosing);
             this.Shown += new EventHandler(this.AdvancesSaving_Shown);

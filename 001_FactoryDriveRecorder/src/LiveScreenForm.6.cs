@@ -33,13 +33,19 @@ namespace FactoryDriveRecorder
             // 保存された登録カメラのうち接続中のものを有効にする（キャンセル時は画面で登録したカメラを戻す）
             CameraInfo[] connects = CameraInfo.getConnectedDeviceInfoList(DeviceListContoller.Instance.deviceList, UvcDeviceListContoller.Instance.deviceList);
             AdvancedSetting.enabledDeviceList.Clear();
+            bool registered = false;
             for (int index = 0; index < Constants.MaxCameraNum; index++)
             {
                 string deviceName = CameraSettingsEditor.readDeviceName(index);
+                if (deviceName.Length != 0) registered = true;
                 CameraInfo info = Array.Find(connects, c => deviceName.Equals(c.deviceName));
                 if (info != null) AdvancedSetting.enabledDeviceList.Add(new CameraInfo(info, index));
             }
             CallCameraReConnect(this);
+            // 起動時と同じく、カメラの未登録・未接続をステータスに表示する（登録・接続されていれば撮影中の表示に戻す）
+            if (!registered) updateStatusLabel(Properties.Resources.LiveScreenForm_Load_msg1);
+            else if (AdvancedSetting.enabledDeviceList.Count == 0) updateStatusLabel(Properties.Resources.DisplayStatusCameraNotConnected);
+            else updateVideoStatusLabel();
             // 受信ポートの変更は受信し直して反映する（受信アドレスの変更は適用時に受信し直している）
             if (port != Properties.Settings.Default.recievePortNumber) StopListening();
         }

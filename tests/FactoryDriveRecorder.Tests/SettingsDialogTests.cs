@@ -37,16 +37,31 @@ namespace FactoryDriveRecorder.Tests
             return d;
         }
 
-        static void Call(Form d, string handler) => TestEnv.OnUi(() => TestEnv.Call(d, handler, null, EventArgs.Empty));
+        /// <summary>Presses a button or menu item as a user does: nothing happens while it or its dialog is disabled.</summary>
+        static void Press(Form d, string button) => TestEnv.OnUi(() => PerformClick(d, button));
 
-        /// <summary>Runs a handler that shows a modal sub-dialog, without waiting for it.</summary>
-        static void Post(Form d, string handler) => TestEnv.OnUi(() => d.BeginInvoke((MethodInvoker)(() => TestEnv.Call(d, handler, null, EventArgs.Empty))));
-
-        static void Finish(Form d, string handler, Task closed)
+        static void PerformClick(Form d, string button)
         {
-            Call(d, handler);
+            object c = TestEnv.Field<object>(d, button);
+            if (c is Button b) b.PerformClick(); else ((ToolStripItem)c).PerformClick();
+        }
+
+        /// <summary>Presses a button that shows a modal sub-dialog, without waiting for it.</summary>
+        static void Post(Form d, string button) => TestEnv.OnUi(() => d.BeginInvoke((MethodInvoker)(() => PerformClick(d, button))));
+
+        /// <summary>Presses Apply or Cancel and waits until the dialog has closed.</summary>
+        static void Finish(Form d, string button, Task closed)
+        {
+            Press(d, button);
             Assert.True(closed.Wait(60000));
         }
+
+        /// <summary>Shows the trigger tab with the given trigger kind chosen, as a user does before its sub-dialog.</summary>
+        static void TriggerTab(AdvancedSetting d, string kind) => TestEnv.OnUi(() =>
+        {
+            Ctl<TabControl>(d, "settingTab").SelectedTab = Ctl<TabPage>(d, "trigger");
+            Ctl<RadioButton>(d, kind).Checked = true;
+        });
 
         static T Ctl<T>(object form, string name) => TestEnv.Field<T>(form, name);
 
@@ -58,12 +73,16 @@ namespace FactoryDriveRecorder.Tests
             {
                 string name = Settings.Default.cameraDevice1;
                 AdvancedSetting d = Dialog(f, out Task closed);
-                TestEnv.OnUi(() => Ctl<ComboBox>(d, "cameraNo").SelectedIndex = 1);
-                Call(d, "登録したカメラを削除ToolStripMenuItem_Click");
-                Finish(d, "applyButton_Click", closed);
+                foreach (int camera in new[] { 0, 1 })
+                {
+                    TestEnv.OnUi(() => Ctl<ComboBox>(d, "cameraNo").SelectedIndex = camera);
+                    Press(d, "登録したカメラを削除ToolStripMenuItem");
+                }
+                Finish(d, "applyButton", closed);
                 Assert.Equal("", Settings.Default.cameraDevice1);
-                Assert.DoesNotContain(AdvancedSetting.enabledDeviceList, c => c.index == 1);
+                Assert.Empty(AdvancedSetting.enabledDeviceList);
                 Assert.False(TestEnv.OnUi(() => Ctl<Label[]>(f, "cameraInfoLabel")[1].Visible));
+                Assert.Equal(Resources.LiveScreenForm_Load_msg1, TestEnv.OnUi(() => Ctl<Label>(f, "statusLabel").Text));
 
                 LiveScreenForm.camImageInfo[1] = new LiveScreenForm.CameraImageInfo(null, false);
                 d = Dialog(f, out closed);
@@ -72,11 +91,12 @@ namespace FactoryDriveRecorder.Tests
                     Ctl<ComboBox>(d, "cameraNo").SelectedIndex = 1;
                     Ctl<ListBox>(d, "recognizedCameraList").SelectedItem = name;
                 });
-                Call(d, "registButton_Click");
-                Finish(d, "applyButton_Click", closed);
+                Press(d, "registButton");
+                Finish(d, "applyButton", closed);
                 Settings.Default.Reload();
                 Assert.Equal(name, Settings.Default.cameraDevice1);
                 Assert.True(TestEnv.OnUi(() => Ctl<Label[]>(f, "cameraInfoLabel")[1].Visible));
+                Assert.Equal(Resources.DisplayStatusRecording, TestEnv.OnUi(() => Ctl<Label>(f, "statusLabel").Text));
                 Assert.True(TestEnv.WaitUntil(() => LiveScreenForm.camImageInfo[1].Mat != null, 20000));
             }
             finally
@@ -108,7 +128,7 @@ namespace FactoryDriveRecorder.Tests
                     return n.Value;
                 });
                 Assert.True(TestEnv.WaitUntil(() => exposure.Value == (double)value));
-                Finish(d, "cancelButton_Click", closed);
+                Finish(d, "cancelButton", closed);
                 Assert.Equal(before, exposure.Value);
                 Assert.Equal(minutes, Settings.Default.recordingMinutes);
             }
@@ -131,7 +151,7 @@ namespace FactoryDriveRecorder.Tests
                     d.recordingMinutes.Value = minutes;
                     Ctl<TextBox>(d, "videoFileName").Text = "line2";
                 });
-                Finish(d, "applyButton_Click", closed);
+                Finish(d, "applyButton", closed);
                 Settings.Default.Reload();
                 Assert.Equal(minutes, Settings.Default.recordingMinutes);
                 Assert.Equal("line2", Settings.Default.videoFileName);
@@ -149,7 +169,8 @@ namespace FactoryDriveRecorder.Tests
             try
             {
                 AdvancedSetting d = Dialog(f, out Task closed);
-                Post(d, "settingPointDifferenceButton_Click");
+                TriggerTab(d, "motionDetectionCheck");
+                Post(d, "settingPointDifferenceButton");
                 TriggerDetectionSetting t = Wait<TriggerDetectionSetting>();
                 Rectangle saved = TestEnv.OnUi(() =>
                 {
@@ -161,7 +182,7 @@ namespace FactoryDriveRecorder.Tests
                 });
                 Assert.True(TestEnv.WaitUntil(() => TestEnv.OnUi(() => d.Visible && !t.Visible)));
                 Assert.True(saved.Width > 0 && saved.Height > 0);
-                Finish(d, "applyButton_Click", closed);
+                Finish(d, "applyButton", closed);
                 Settings.Default.Reload();
                 Assert.Equal(saved, TriggerSettingsEditor.readRect(0, 0));
             }
@@ -179,7 +200,8 @@ namespace FactoryDriveRecorder.Tests
             {
                 bool high = TriggerSettingsEditor.ReadCameraLineEdgeOn(1);
                 AdvancedSetting d = Dialog(f, out Task closed);
-                Post(d, "signalTriggerSettings_Click");
+                TriggerTab(d, "triggerSignalCheck");
+                Post(d, "signalTriggerSettings");
                 TriggerSignalSettings s = Wait<TriggerSignalSettings>();
                 TestEnv.OnUi(() =>
                 {
@@ -187,7 +209,7 @@ namespace FactoryDriveRecorder.Tests
                     Ctl<Button>(s, "okButton").PerformClick();
                 });
                 Assert.True(TestEnv.WaitUntil(() => s.IsDisposed));
-                Finish(d, "applyButton_Click", closed);
+                Finish(d, "applyButton", closed);
                 Settings.Default.Reload();
                 Assert.Equal(!high, TriggerSettingsEditor.ReadCameraLineEdgeOn(1));
             }
@@ -205,12 +227,12 @@ namespace FactoryDriveRecorder.Tests
             {
                 AdvancedSetting d = Dialog(f, out Task closed);
                 TestEnv.OnUi(() => Ctl<RadioButton>(d, "uvc").Checked = true);
-                Task apply = Task.Run(() => Call(d, "applyButton_Click"));
+                Task apply = Task.Run(() => Press(d, "applyButton"));
                 Assert.Equal(Resources.ChangeStartup_Message, LiveScreenFormTests.TakeMessageBox());
                 Assert.True(apply.Wait(10000));
                 Assert.False(AdvancedSetting.execRestart);
                 Assert.True(TestEnv.OnUi(() => d.Visible));
-                Finish(d, "cancelButton_Click", closed);
+                Finish(d, "cancelButton", closed);
                 Assert.True(Settings.Default.gigeUSB);
                 Assert.False(Settings.Default.uvc);
             }
