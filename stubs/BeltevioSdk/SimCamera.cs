@@ -45,7 +45,7 @@ namespace BeltevioSim
 
     }
 
-    /// <summary>A camera and its node maps keep their native objects for the life of the system; closing it ends its streams.</summary>
+    /// <summary>A camera and its node maps keep their native objects for the life of the system; closing it stops its streams, which their own Release frees.</summary>
     internal sealed class SimCamera : SimObject
     {
         public const int Width = 640, Height = 480;
@@ -172,7 +172,7 @@ namespace BeltevioSim
         {
             SimStream[] open;
             lock (streams) open = streams.ToArray();
-            foreach (SimStream s in open) s.Free();
+            foreach (SimStream s in open) s.Stop();
             Acquiring = false;
             ClearCallbacks();
             Opened = false;
@@ -294,7 +294,7 @@ namespace BeltevioSim
             {
                 lock (queue)
                 {
-                    if (!grabbing) return;
+                    if (thread != Thread.CurrentThread) return;
                     double now = sw.Elapsed.TotalMilliseconds;
                     if (!Camera.Acquiring) { due = now; Monitor.Wait(queue, 5); continue; }
                     if (due > now) { Monitor.Wait(queue, TimeSpan.FromMilliseconds(due - now)); continue; }
@@ -306,7 +306,7 @@ namespace BeltevioSim
                     if (!grabbing) { buf.Free(); return; }
                     queue.Enqueue(buf);
                     while (queue.Count > Math.Max(1, BufferCount)) queue.Dequeue().Free();
-                    if (++delivered >= toAcquire) grabbing = false;
+                    if (++delivered >= toAcquire) { grabbing = false; thread = null; }
                     Monitor.PulseAll(queue);
                 }
                 Raise(0);

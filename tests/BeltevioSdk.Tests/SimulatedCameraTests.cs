@@ -167,6 +167,19 @@ namespace BeltevioSdk.Tests
         }
 
         [Fact]
+        public void StartAcquisitionAgainAfterACountedOneDeliversBuffers()
+        {
+            CStDevice device = OpenAll()[0];
+            CStDataStream stream = Own(device.CreateStDataStream(0));
+            stream.StartAcquisition(5);
+            device.AcquisitionStart();
+            ulong t;
+            for (int i = 0; i < 5; i++) Grab(stream, out t);
+            stream.StartAcquisition();
+            Grab(stream, out t);
+        }
+
+        [Fact]
         public void PixelFormatInfoOfMono8AndBayerRG8()
         {
             IStPixelFormatInfo mono = CStApiDotNet.GetIStPixelFormatInfo(eStPixelFormatNamingConvention.Mono8);
@@ -214,6 +227,17 @@ namespace BeltevioSdk.Tests
             CStDataStream first = streams[0];
             streams.Dispose();
             Assert.Throws<InvalidOperationException>(() => first.IsGrabbing);
+        }
+
+        [Fact]
+        public void ClosingADeviceStopsItsStreamWhichIsReleasedLater()
+        {
+            CStDevice device = OpenAll()[0];
+            CStDataStream stream = device.CreateStDataStream(0);
+            stream.StartAcquisition();
+            device.Dispose();
+            Assert.False(stream.IsGrabbing);
+            stream.Dispose();
         }
 
         [Fact]
