@@ -48,21 +48,7 @@ namespace FactoryDriveRecorder
             UvcDeviceListContoller.Instance.Initialize();
             AdvancedSetting.connectedDeviceList = CameraInfo.getConnectedDeviceInfoList(DeviceListContoller.Instance.deviceList, UvcDeviceListContoller.Instance.deviceList).ToList();
             AdvancedSetting.enabledDeviceList = new List<CameraInfo>();
-            bool registered = false;
-            for (int index = 0; index < Constants.MaxCameraNum; index++)
-            {
-                string deviceName = CameraSettingsEditor.readDeviceName(index);
-                if (deviceName.Length != 0) registered = true;
-                foreach (CameraInfo info in AdvancedSetting.connectedDeviceList)
-                {
-                    if (deviceName.Equals(info.deviceName))
-                    {
-                        AdvancedSetting.enabledDeviceList.Add(new CameraInfo(info, index));
-                        Program.LogWriteLine("有効なデバイス: " + info.deviceName);
-                        break;
-                    }
-                }
-            }
+            bool registered = EnableRegisteredCameras(AdvancedSetting.connectedDeviceList);
 
             // カメラごとの状態
             for (int i = 0; i < Constants.MaxCameraNum; i++)
@@ -104,6 +90,27 @@ namespace FactoryDriveRecorder
 
             if (!registered) updateStatusLabel(Properties.Resources.LiveScreenForm_Load_msg1);
             else if (AdvancedSetting.enabledDeviceList.Count == 0) updateStatusLabel(Properties.Resources.DisplayStatusCameraNotConnected);
+        }
+
+        /// <summary>
+        /// 保存されたカメラ(cameraDevice0..7)のうち接続中のものを有効にし、登録されたカメラがあるかを返す
+        /// </summary>
+        private static bool EnableRegisteredCameras(IEnumerable<CameraInfo> connects)
+        {
+            AdvancedSetting.enabledDeviceList.Clear();
+            bool registered = false;
+            for (int index = 0; index < Constants.MaxCameraNum; index++)
+            {
+                string deviceName = CameraSettingsEditor.readDeviceName(index);
+                if (deviceName.Length != 0) registered = true;
+                CameraInfo info = connects.FirstOrDefault(c => deviceName.Equals(c.deviceName));
+                if (info != null)
+                {
+                    AdvancedSetting.enabledDeviceList.Add(new CameraInfo(info, index));
+                    Program.LogWriteLine("有効なデバイス: " + info.deviceName);
+                }
+            }
+            return registered;
         }
 
         private void LiveScreenForm_Shown(object sender, EventArgs e)

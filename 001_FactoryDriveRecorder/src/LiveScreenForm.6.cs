@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using FactoryDriveRecorder.RecorderSettings;
 
 namespace FactoryDriveRecorder
 {
@@ -31,16 +30,7 @@ namespace FactoryDriveRecorder
             triggerType.Text = AdvancedSetting.setTriggerTypeName;
 
             // 保存された登録カメラのうち接続中のものを有効にする（キャンセル時は画面で登録したカメラを戻す）
-            CameraInfo[] connects = CameraInfo.getConnectedDeviceInfoList(DeviceListContoller.Instance.deviceList, UvcDeviceListContoller.Instance.deviceList);
-            AdvancedSetting.enabledDeviceList.Clear();
-            bool registered = false;
-            for (int index = 0; index < Constants.MaxCameraNum; index++)
-            {
-                string deviceName = CameraSettingsEditor.readDeviceName(index);
-                if (deviceName.Length != 0) registered = true;
-                CameraInfo info = Array.Find(connects, c => deviceName.Equals(c.deviceName));
-                if (info != null) AdvancedSetting.enabledDeviceList.Add(new CameraInfo(info, index));
-            }
+            bool registered = EnableRegisteredCameras(CameraInfo.getConnectedDeviceInfoList(DeviceListContoller.Instance.deviceList, UvcDeviceListContoller.Instance.deviceList));
             CallCameraReConnect(this);
             // 起動時と同じく、カメラの未登録・未接続をステータスに表示する（登録・接続されていれば撮影中の表示に戻す）
             if (!registered) updateStatusLabel(Properties.Resources.LiveScreenForm_Load_msg1);
