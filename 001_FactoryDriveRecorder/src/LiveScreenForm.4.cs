@@ -153,9 +153,9 @@ namespace FactoryDriveRecorder
         /// </summary>
         public void CallStreamingCancel()
         {
-            if (StreamingWorker.IsBusy) StreamingWorker.CancelAsync();
             while (StreamingWorker.IsBusy)
             {
+                StreamingWorker.CancelAsync();
                 Application.DoEvents();
                 Thread.Sleep(10);
             }

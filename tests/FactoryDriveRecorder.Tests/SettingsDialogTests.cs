@@ -66,12 +66,12 @@ namespace FactoryDriveRecorder.Tests
         static T Ctl<T>(object form, string name) => TestEnv.Field<T>(form, name);
 
         [Fact]
-        public void RemovesAndRegistersACameraAndTheMainWindowFollows()
+        public void RemovesAndRegistersCamerasAndTheMainWindowFollows()
         {
             LiveScreenForm f = Open();
             try
             {
-                string name = Settings.Default.cameraDevice1;
+                string[] names = { Settings.Default.cameraDevice0, Settings.Default.cameraDevice1 };
                 AdvancedSetting d = Dialog(f, out Task closed);
                 foreach (int camera in new[] { 0, 1 })
                 {
@@ -86,16 +86,23 @@ namespace FactoryDriveRecorder.Tests
 
                 LiveScreenForm.camImageInfo[1] = new LiveScreenForm.CameraImageInfo(null, false);
                 d = Dialog(f, out closed);
+                // Both Registers are queued: the second one runs while the first waits for the streams to restart.
                 TestEnv.OnUi(() =>
                 {
-                    Ctl<ComboBox>(d, "cameraNo").SelectedIndex = 1;
-                    Ctl<ListBox>(d, "recognizedCameraList").SelectedItem = name;
+                    foreach (int camera in new[] { 0, 1 })
+                    {
+                        d.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            Ctl<ComboBox>(d, "cameraNo").SelectedIndex = camera;
+                            Ctl<ListBox>(d, "recognizedCameraList").SelectedItem = names[camera];
+                            PerformClick(d, "registButton");
+                        }));
+                    }
                 });
-                Press(d, "registButton");
                 Finish(d, "applyButton", closed);
                 Settings.Default.Reload();
-                Assert.Equal(name, Settings.Default.cameraDevice1);
-                Assert.True(TestEnv.OnUi(() => Ctl<Label[]>(f, "cameraInfoLabel")[1].Visible));
+                Assert.Equal(names, new[] { Settings.Default.cameraDevice0, Settings.Default.cameraDevice1 });
+                Assert.True(TestEnv.OnUi(() => Ctl<Label[]>(f, "cameraInfoLabel").Take(2).All(l => l.Visible)));
                 Assert.Equal(Resources.DisplayStatusRecording, TestEnv.OnUi(() => Ctl<Label>(f, "statusLabel").Text));
                 Assert.True(TestEnv.WaitUntil(() => LiveScreenForm.camImageInfo[1].Mat != null, 20000));
             }
