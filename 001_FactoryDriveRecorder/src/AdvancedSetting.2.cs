@@ -476,10 +476,10 @@ namespace FactoryDriveRecorder
             if (targetRb.Checked)
             {
                 TriggerIndividualEnabled(true);
+                // Only the checked camera's values are loaded: loading the unchecked one's would
+                // make the ValueChanged handlers write them into the checked camera's slot.
+                triggerSettingStore(targetRb.TabIndex);
             }
-            // This also runs for the button being unchecked, so controls briefly load that
-            // camera's values before the newly checked one overwrites them.
-            triggerSettingStore(targetRb.TabIndex);
         }
 
         public string setTriggerType()

@@ -431,14 +431,14 @@ namespace FactoryDriveRecorder
 							saveCount++;
 						}
 					}
-					else
+					else if (previewLayer.BackgroundImage != null)
 					{
-						previewLayer.BackgroundImage = null;
+						previewLayer.Invoke((Action)(() => previewLayer.BackgroundImage = null));
 					}
 				}
-				else
+				else if (previewLayer.BackgroundImage != null)
 				{
-					previewLayer.BackgroundImage = null;
+					previewLayer.Invoke((Action)(() => previewLayer.BackgroundImage = null));
 				}
 				System.Threading.Thread.Yield();
 			}

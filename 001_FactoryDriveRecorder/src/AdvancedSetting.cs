@@ -1286,22 +1286,13 @@ namespace FactoryDriveRecorder
         {
             // 指定したカメラのリセットをLiveScreenに通知する
             LiveScreenForm.ResetTriggerSignal(cameraDeviceArray.DeviceName[cameraNo.SelectedIndex]);
-            string devicename = cameraDeviceArray.DeviceName[cameraNo.SelectedIndex];
-            foreach (CameraInfo info in CameraInfo.getConnectedDeviceInfoList(DeviceListContoller.Instance.deviceList, UvcDeviceListContoller.Instance.deviceList))
+            // The slot's enabled entry is removed whether or not its device is still connected.
+            // デバイスの削除処理
+            foreach (CameraInfo dev in enabledDeviceList)
             {
-                // The enabled entry is removed only when the registered device is still connected;
-                // the slot name is cleared in either case.
-                if (devicename.Equals(info.deviceName))
+                if (dev.index == cameraNo.SelectedIndex)
                 {
-                    // デバイスの削除処理
-                    foreach (CameraInfo dev in enabledDeviceList)
-                    {
-                        if (dev.index == cameraNo.SelectedIndex)
-                        {
-                            enabledDeviceList.Remove(dev);
-                            break;
-                        }
-                    }
+                    enabledDeviceList.Remove(dev);
                     break;
                 }
             }

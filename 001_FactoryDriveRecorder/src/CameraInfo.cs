@@ -473,7 +473,7 @@ namespace FactoryDriveRecorder
         {
             // The three channel getters differ only in the selector value; the selector has to be
             // set just before each read because BalanceRatio always follows it.
-            if (nodeMap.GetNode<IEnum>(BALANCERATIOSELECTOR).IsAvailable)
+            if (nodeMap.GetNode<IEnum>(BALANCERATIOSELECTOR)?.IsAvailable == true)
             {
                 SetEnumeration(nodeMap, BALANCERATIOSELECTOR, "Red");
                 FloatNode floatNode = (FloatNode)nodeMap[BALANCERATIO];
@@ -494,7 +494,7 @@ namespace FactoryDriveRecorder
         /// <returns></returns>
         private static double GetWhiteBalance_G(INodeMap nodeMap)
         {
-            if (nodeMap.GetNode<IEnum>(BALANCERATIOSELECTOR).IsAvailable)
+            if (nodeMap.GetNode<IEnum>(BALANCERATIOSELECTOR)?.IsAvailable == true)
             {
                 SetEnumeration(nodeMap, BALANCERATIOSELECTOR, "Green");
                 FloatNode floatNode = (FloatNode)nodeMap[BALANCERATIO];
@@ -515,7 +515,7 @@ namespace FactoryDriveRecorder
         /// <returns></returns>
         private static double GetWhiteBalance_B(INodeMap nodeMap)
         {
-            if (nodeMap.GetNode<IEnum>(BALANCERATIOSELECTOR).IsAvailable)
+            if (nodeMap.GetNode<IEnum>(BALANCERATIOSELECTOR)?.IsAvailable == true)
             {
                 SetEnumeration(nodeMap, BALANCERATIOSELECTOR, "Blue");
                 FloatNode floatNode = (FloatNode)nodeMap[BALANCERATIO];

@@ -528,7 +528,7 @@ namespace FactoryDriveRecorder
                             // Balance ratios are written only when the selector node is available.
                             // Each BalanceRatio write applies to the channel picked just before
                             // it, so every selector change must come before its ratio write.
-                            if (nodeMap.GetNode<IEnum>(BALANCERATIOSELECTOR).IsAvailable)
+                            if (nodeMap.GetNode<IEnum>(BALANCERATIOSELECTOR)?.IsAvailable == true)
                             {
                                 EnumerationEnum(nodeMap, BALANCERATIOSELECTOR, "Red");
                                 Enumeration(nodeMap, BALANCERATIO, whiteBalanceRSave[cameraNo]);

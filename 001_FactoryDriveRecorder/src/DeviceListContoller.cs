@@ -24,6 +24,8 @@ namespace FactoryDriveRecorder
         }
 
         public List<INodeMap> nodeMapRemoteList;
+        // Keeps the camera API initialised while system and deviceList live, until Dispose.
+        private CStApiAutoInit stApiAutoInit = null;
         public CStSystem system = null;
         public CStDeviceArray deviceList = null;
 
@@ -54,8 +56,8 @@ namespace FactoryDriveRecorder
             }
 
             //CStApiのライフタイム設定
-            //using文を抜けるとStApiInitializeを自動解放する
-            using (new CStApiAutoInit())
+            //Disposeまで保持する
+            this.stApiAutoInit = new CStApiAutoInit();
             {
                 //StApiのインスタンス化
                 if (this.system == null)
@@ -103,6 +105,7 @@ namespace FactoryDriveRecorder
                         Execute(nodeMapRemoteList[nodeMapRemoteList.Count - 1], USER_SET_LOAD);
                         this.deviceList.Register(device);
                     }
+                    flag = true;
                 }
                 catch (Exception ex)
                 {
@@ -113,9 +116,7 @@ namespace FactoryDriveRecorder
                 }
             }
 
-            // Reports success even after the catch, including when no camera was found, so callers
-            // have to check deviceList.GetSize().
-            flag = true;
+            // Success is reported only when the cameras were opened and configured without an error.
             isInitialize = true;
             return flag;
         }
@@ -144,6 +145,11 @@ namespace FactoryDriveRecorder
                 }
                 catch { };
                 this.system = null;
+            }
+            if (this.stApiAutoInit != null)
+            {
+                this.stApiAutoInit.Dispose();
+                this.stApiAutoInit = null;
             }
             // Clearing the flag lets Initialize enumerate the cameras again.
             isInitialize = false;

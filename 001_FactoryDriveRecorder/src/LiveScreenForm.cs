@@ -627,16 +627,17 @@ namespace FactoryDriveRecorder
                     // re-enabled only if it was switched off here.
                     preAlwaysRecording = false;
                 }
-                //ワーカー停止まで最低10秒待機し、録画中の間は待ち続ける
-                int counter = 0;
-                // Waits at least 10 seconds (20 polls of 500 ms), then keeps waiting while either
-                // recording flag is still set. This loop runs inside Invoke, so it blocks the UI
-                // thread the whole time. The recording flags must therefore be cleared by code
-                // that does not need the UI thread, or the loop never ends.
-                while (counter++ < 20 || isRecording == true || isAlwaysRecording == true) {
-                    Thread.Sleep(500);
-                }
-                Program.LogWriteLine(string.Format("restartWorker_DoWork: counter={0}", counter));
+            }));
+            //ワーカー停止まで最低10秒待機し、録画中の間は待ち続ける
+            int counter = 0;
+            // Waits at least 10 seconds (20 polls of 500 ms), then keeps waiting while either
+            // recording flag is still set. The wait runs on this worker thread, between the two
+            // Invokes, so the window stays responsive and the recording workers may use it.
+            while (counter++ < 20 || isRecording == true || isAlwaysRecording == true) {
+                Thread.Sleep(500);
+            }
+            Program.LogWriteLine(string.Format("restartWorker_DoWork: counter={0}", counter));
+            liveScreen.Invoke(new MethodInvoker(delegate {
                 try {
                     //ワーカーを再起動
                     RestartStreamingWorkers();

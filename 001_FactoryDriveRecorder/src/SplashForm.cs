@@ -26,7 +26,8 @@ namespace FactoryDriveRecorder
                 form = new SplashForm();
 
                 //背景画像を設定
-                Image splashImage = Image.FromFile(@"Resources\Splash.bmp".Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                // Found next to the program, whatever the working directory.
+                Image splashImage = Image.FromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Resources\Splash.bmp".Replace('\\', System.IO.Path.DirectorySeparatorChar)));
                 // The borderless window takes the picture's size.
                 form.Size = splashImage.Size;
                 form.BackgroundImage = splashImage;

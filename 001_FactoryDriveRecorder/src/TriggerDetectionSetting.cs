@@ -43,7 +43,8 @@ namespace FactoryDriveRecorder
         bool isMouseDown = false;       // 四角形の画像がクリックされたかどうか
 
         // 録画デバイス切替後、画像のスケールを代入するdouble型
-        private double scale;
+        // Stays 1 (stored rectangles kept as they are) when no image size is known.
+        private double scale = 1;
         private int zoomTop;
         private int zoomLeft;
 
@@ -157,10 +158,11 @@ namespace FactoryDriveRecorder
                     }
                     else
                     {
-                        // Only one retry is made: the frame is read again after 100 ms.
+                        // Only one retry is made: the frame is read again after 100 ms. Without a
+                        // frame the dialog opens without an image and keeps the unscaled areas.
                         System.Threading.Thread.Sleep(100);
                         frame = LiveScreenForm.streamList[passCameraNo].Mat;
-                        this.ImageZoom(frame.Width, frame.Height);
+                        if (frame != null) this.ImageZoom(frame.Width, frame.Height);
                     }
                 }
 
@@ -182,7 +184,7 @@ namespace FactoryDriveRecorder
                 {
                     System.Threading.Thread.Sleep(100);
                     frame = LiveScreenForm.streamList[passCameraNo].Mat;
-                    this.ImageZoom(frame.Width, frame.Height);
+                    if (frame != null) this.ImageZoom(frame.Width, frame.Height);
                 }
             }
 
@@ -1058,9 +1060,9 @@ namespace FactoryDriveRecorder
 
                 if (passTriggerType == 1)
                 {
-                    // RunWorkerAsync throws while the previous run is still busy. The old loop
-                    // exits only at its next check of triggerEventCheck.Checked.
-                    this.motionPreviewWorker.RunWorkerAsync();
+                    // A run still busy after a quick uncheck and recheck sees the box checked
+                    // again and goes on, so it is not started twice.
+                    if (!this.motionPreviewWorker.IsBusy) this.motionPreviewWorker.RunWorkerAsync();
                 }
                 else if (passTriggerType == 2)
                 {
@@ -1070,7 +1072,7 @@ namespace FactoryDriveRecorder
                     // with live frames.
                     Application.DoEvents();
 
-                    this.masterPreviewWorker.RunWorkerAsync();
+                    if (!this.masterPreviewWorker.IsBusy) this.masterPreviewWorker.RunWorkerAsync();
                 }
                 else
                 {
@@ -1087,8 +1089,11 @@ namespace FactoryDriveRecorder
                 if (passTriggerType == 1)
                 {
                     OpenCvSharp.Mat frame = LiveScreenForm.streamList[passCameraNo].Mat;
-                    imageLayer.BackgroundImage = OpenCvSharp.Extensions.BitmapConverter.ToBitmap(frame);
-                    this.ImageZoom(frame.Width, frame.Height);
+                    if (frame != null)
+                    {
+                        imageLayer.BackgroundImage = OpenCvSharp.Extensions.BitmapConverter.ToBitmap(frame);
+                        this.ImageZoom(frame.Width, frame.Height);
+                    }
                     imageLayer.BackColor = System.Drawing.Color.Black;
                 }
                 else if (passTriggerType == 2)
@@ -1201,7 +1206,7 @@ namespace FactoryDriveRecorder
                                 }
                                 else
                                 {
-                                    imageLayer.BackgroundImage = OpenCvSharp.Extensions.BitmapConverter.ToBitmap(showFrame);
+                                    SetPreviewImage(showFrame);
                                     imagePreSleepCount = 0;
                                 }
 
@@ -1253,6 +1258,7 @@ namespace FactoryDriveRecorder
                                             }
 
                                             judgementDifference = LiveScreenForm.DetectFrameDiff(mframe, bframe, (double)settingDifference.Value, (int)settingAreaRaito.Value, true, out differenceValue, out diffAreaRatioValue);
+                                            mframe.Dispose();
 
                                             SetEventInfo((settingPoint + 1).ToString(), differenceValue.ToString(), diffAreaRatioValue.ToString(), judgementDifference);
                                         }
@@ -1260,9 +1266,6 @@ namespace FactoryDriveRecorder
                                         {
                                             Program.LogWriteLine("図形の座標、サイズが０の場合は監視できません");
                                         }
-
-                                        showFrame.Dispose();
-                                        bframe.Dispose();
 
                                         System.Threading.Thread.Sleep((int)(1000d / framerate));
                                     }
@@ -1272,6 +1275,9 @@ namespace FactoryDriveRecorder
                                     sleepTimeCnt++;
                                     System.Threading.Thread.Sleep((int)(1000d / framerate));
                                 }
+                                // Every pass releases its copy of the frame and its crop.
+                                showFrame.Dispose();
+                                bframe.Dispose();
                             }
                         }
                     }
@@ -1358,7 +1364,7 @@ namespace FactoryDriveRecorder
                         }
                         else
                         {
-                            imageLayer.BackgroundImage = OpenCvSharp.Extensions.BitmapConverter.ToBitmap(showFrame);
+                            SetPreviewImage(showFrame);
                             imagePreSleepCount = 0;
                         }
 
@@ -1433,6 +1439,8 @@ namespace FactoryDriveRecorder
                             sleepTimeCnt++;
                             System.Threading.Thread.Sleep((int)(1000d / framerate));
                         }
+                        // Every pass releases its copy of the frame.
+                        showFrame.Dispose();
                     }
                 }
             }
@@ -1441,6 +1449,21 @@ namespace FactoryDriveRecorder
                 Program.ErrorLogWriteLine(ex.Message);
                 Program.ErrorLogWriteLine(ex.StackTrace);
             }
+        }
+
+        /// <summary>
+        /// Shows a frame as the preview. The workers call this, so the picture is replaced on the
+        /// UI thread, and the picture it replaces is released.
+        /// </summary>
+        private void SetPreviewImage(OpenCvSharp.Mat frame)
+        {
+            Bitmap preview = OpenCvSharp.Extensions.BitmapConverter.ToBitmap(frame);
+            imageLayer.Invoke(new MethodInvoker(delegate ()
+            {
+                Image old = imageLayer.BackgroundImage;
+                imageLayer.BackgroundImage = preview;
+                if (old != null) old.Dispose();
+            }));
         }
 
         /// <summary>

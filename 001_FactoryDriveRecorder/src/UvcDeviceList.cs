@@ -296,13 +296,12 @@ namespace FactoryDriveRecorder
                     this.wbList[1] = K2RGB(maximum);
                     this.getVideoProcAmp().Get(VideoProcAmpProperty.WhiteBalance, out value, out flags);
                     this.wbList[2] = K2RGB(value);
-                    // Comparing packed colours only orders them by R, then G, then B, not by
-                    // kelvin.
-                    if (this.wbList[2] > this.wbList[1])
+                    // The current value is clamped in kelvin: packed colours do not sort by kelvin.
+                    if (value > maximum)
                     {
                         this.wbList[2] = this.wbList[1];
                     }
-                    else if (this.wbList[2] < this.wbList[0])
+                    else if (value < minimum)
                     {
                         this.wbList[2] = this.wbList[0];
                     }

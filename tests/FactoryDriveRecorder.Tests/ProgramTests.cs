@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using FactoryDriveRecorder.Properties;
 using Xunit;
@@ -16,6 +17,24 @@ namespace FactoryDriveRecorder.Tests
             Assert.True(main.Join(10000));
             // The settings upgrade, the step right after the check, has not run.
             Assert.False(Settings.Default.isUpgrade);
+        }
+
+        [Fact]
+        public void TheSplashShowsWhateverTheWorkingDirectory()
+        {
+            string folder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = TestEnv.Home;
+            try
+            {
+                TestEnv.OnUi(SplashForm.ShowSplash);
+                Assert.True(TestEnv.OnUi(() => SplashForm.form.Visible && SplashForm.form.BackgroundImage != null));
+                TestEnv.OnUi(SplashForm.CloseSplash);
+                Assert.Null(SplashForm.form);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = folder;
+            }
         }
     }
 }

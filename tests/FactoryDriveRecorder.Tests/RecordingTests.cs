@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using FactoryDriveRecorder.Properties;
 using OpenCvSharp;
@@ -117,6 +118,10 @@ namespace FactoryDriveRecorder.Tests
             Thread.Sleep(2000);
             var restart = Ctl<BackgroundWorker>(f, "restartWorker");
             TestEnv.OnUi(() => restart.RunWorkerAsync());
+            // The restart waits at least 10 s for the recording to stop; the window answers meanwhile.
+            Thread.Sleep(2000);
+            Assert.True(restart.IsBusy);
+            Assert.True(Task.Run(() => TestEnv.OnUi(() => { })).Wait(2000));
             Assert.True(TestEnv.WaitUntil(() => !restart.IsBusy, 60000));
             Assert.True(TestEnv.WaitUntil(() => !Idle(f) && TestEnv.OnUi(() => Ctl<Button>(f, "recordingButton").Enabled)));
             Thread.Sleep(2000);

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
@@ -192,6 +193,44 @@ namespace FactoryDriveRecorder.Tests
                 Finish(d, "applyButton", closed);
                 Settings.Default.Reload();
                 Assert.Equal(saved, TriggerSettingsEditor.readRect(0, 0));
+            }
+            finally
+            {
+                TestEnv.Close(f);
+            }
+        }
+
+        [Fact]
+        public void TheDetectionDialogOpensBeforeAFrameKeepsTheSavedAreaAndItsPreviewCanBeSwitchedQuickly()
+        {
+            LiveScreenForm f = Open();
+            var area = new Rectangle(40, 30, 100, 80);
+            TriggerSettingsEditor.writeRect(0, 0, area);
+            Settings.Default.Save();
+            try
+            {
+                AdvancedSetting d = Dialog(f, out Task closed);
+                // As for a camera just registered: its stream is stopped and it has no frame yet.
+                TestEnv.OnUi(() => f.CallStreamingCancel());
+                LiveScreenForm.streamList[0] = new LiveScreenForm.CameraImageInfo(null, false);
+                TriggerTab(d, "motionDetectionCheck");
+                Post(d, "settingPointDifferenceButton");
+                TriggerDetectionSetting t = Wait<TriggerDetectionSetting>();
+                TestEnv.OnUi(() =>
+                {
+                    // On, off and on again before the preview's worker has ended, then off.
+                    CheckBox preview = Ctl<CheckBox>(t, "triggerEventCheck");
+                    preview.Checked = true;
+                    preview.Checked = false;
+                    preview.Checked = true;
+                    preview.Checked = false;
+                });
+                Assert.True(TestEnv.WaitUntil(() => !Ctl<BackgroundWorker>(t, "motionPreviewWorker").IsBusy));
+                TestEnv.OnUi(() => t.detectionSaveButton.PerformClick());
+                Assert.True(TestEnv.WaitUntil(() => TestEnv.OnUi(() => d.Visible && !t.Visible)));
+                Finish(d, "applyButton", closed);
+                Settings.Default.Reload();
+                Assert.Equal(area, TriggerSettingsEditor.readRect(0, 0));
             }
             finally
             {
