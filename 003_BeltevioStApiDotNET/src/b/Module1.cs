@@ -2678,11 +2678,11 @@ namespace b
 							catch (OutOfMemoryException)
 							{
 								// If the larger request runs out of memory, a smaller reallocation
-								// is tried instead.
+								// is tried instead: two more 4-byte slots (8 bytes).
 								IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
 								end = (delegate*<void>*)((nint)grown.ToPointer() - (nint)begin + (nint)end);
 								begin = (delegate*<void>*)grown.ToPointer();
-								*__pexit_list_size = *__pexit_list_size + 4;
+								*__pexit_list_size = *__pexit_list_size + 2;
 							}
 						}
 						*end = func;
