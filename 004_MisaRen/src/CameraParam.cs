@@ -416,7 +416,7 @@ namespace MisaRen
             float fBandWidth, 
             AdjustType_t adjustType = AdjustType_t.AdjustType_SameFrameRate)
         {
-            if (adjustType == AdjustType_t.AdjustType_SameBandWidth)
+            if (adjustType == AdjustType_t.AdjustType_SameFrameRate)
             {
                 // Bits in one full-size packet of camera 0, for example (8116 + 86) x 8 = 65,616
                 // ns.

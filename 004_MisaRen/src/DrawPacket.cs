@@ -153,15 +153,15 @@ namespace MisaRen
         private void DrawEachPacket(Graphics grp, int nOffsetNs, uint nLengthNs, uint nPacketNo, Color nColor, int nPosY, float fHeigth)
         {
             float x = nOffsetNs/ (long)Magnification;
-            Pen pen = new Pen(nColor);
+            using Pen pen = new Pen(nColor);
             // Integer division, so a packet shorter than Magnification ns gets width 0.
             float nWidth = (float)(nLengthNs / Magnification);
 
             grp.DrawRectangle(pen, x, nPosY, nWidth, fHeigth);
 
-            Font font = new Font(FontFamily.GenericSansSerif,10);
-            Brush brush = new SolidBrush(nColor);
-	        StringFormat stringformat = new StringFormat();
+            using Font font = new Font(FontFamily.GenericSansSerif,10);
+            using Brush brush = new SolidBrush(nColor);
+	        using StringFormat stringformat = new StringFormat();
             stringformat.Alignment = StringAlignment.Center;
             stringformat.LineAlignment = StringAlignment.Center;
 			// The packet number is rotated 90 degrees and centred in its rectangle.

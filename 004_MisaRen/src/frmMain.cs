@@ -92,6 +92,8 @@ namespace MisaRen
             // delete camera
             while (nCameraCount < m_CameraList.Count)
             {
+                // Its settings control was taken off the panel above and is not used again.
+                m_CameraList[m_CameraList.Count - 1].m_CameraParamCtrl.Dispose();
                 m_CameraList.RemoveAt(m_CameraList.Count - 1);
             }
 

@@ -67,18 +67,18 @@ namespace MisaRen.Tests
         [Fact]
         public void AutoAdjustModes()
         {
-            // same frame rate mode: each camera gets an equal share of the band width (its packet delays pad
+            // same band width mode: each camera gets an equal share of the band width (its packet delays pad
             // its frame to that share) and starts one packet time later than the one before
             var cams = new List<CameraParam> { Camera(), Camera(2000, 1000), Camera(640, 480) };
-            CameraParam.AutoAdjust(cams, 50, AdjustType_t.AdjustType_SameFrameRate);
+            CameraParam.AutoAdjust(cams, 50, AdjustType_t.AdjustType_SameBandWidth);
             Assert.Equal(0U, cams[0].GevSCFTD);
             Assert.Equal(131232U, cams[1].GevSCFTD);
             Assert.Equal(262464U, cams[2].GevSCFTD);
             foreach (var c in cams)
                 Assert.InRange(c.TotalDataSize * 8.0 * 1e9 / (c.FrameTimeNs - c.GevSCFTD), 0.99 * 5e8 / 3, 1.01 * 5e8 / 3);
 
-            // same band width mode: all cameras reach one frame rate, at which their frames together fill the band width
-            CameraParam.AutoAdjust(cams, 50, AdjustType_t.AdjustType_SameBandWidth);
+            // same frame rate mode: all cameras reach one frame rate, at which their frames together fill the band width
+            CameraParam.AutoAdjust(cams, 50, AdjustType_t.AdjustType_SameFrameRate);
             double total = 0;
             foreach (var c in cams) total += c.TotalDataSize * 8.0;
             double rate = 5e8 / total;

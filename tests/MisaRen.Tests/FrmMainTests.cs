@@ -86,18 +86,23 @@ namespace MisaRen.Tests
         }
 
         [Fact]
-        public void AutoAdjustSharesTheBandWidth()
+        public void AutoAdjustGivesCamerasOfDifferentSizesOneFrameRate()
         {
             using (var f = new frmMain())
             {
                 f.Show();
                 Field<NumericUpDown>(f, "numericUpDownBandWidth").Value = 100;
+                Field<NumericUpDown>(Panels(f)[1], "numericUpDownWidth").Value = 2000;
                 Field<Button>(f, "buttonAutoAdjust").PerformClick();
                 var panels = Panels(f);
                 Assert.Equal("0", Field<NumericUpDown>(panels[0], "numericUpDownGevSCFTD").Value.ToString());
-                Assert.Equal(65616m, Field<NumericUpDown>(panels[1], "numericUpDownGevSCFTD").Value);
-                foreach (var c in panels)
-                    Assert.Equal(65509m, Field<NumericUpDown>(c, "numericUpDownGevSCPD").Value);
+                Assert.True(Field<NumericUpDown>(panels[1], "numericUpDownGevSCFTD").Value > 0);
+                // a frame's time without the start delay: its bits plus the packet delay after each packet
+                double[] rates = panels.Select(c => 1e9 / (long.Parse(Shown(c, "textBoxTotalSize")) * 8.0
+                    + (double)Field<NumericUpDown>(c, "numericUpDownGevSCPD").Value * long.Parse(Shown(c, "textBoxPacketCount")))).ToArray();
+                double total = panels.Sum(c => long.Parse(Shown(c, "textBoxTotalSize")) * 8.0);
+                foreach (double rate in rates)
+                    Assert.InRange(rate, 0.99 * 1e9 / total, 1.01 * 1e9 / total);
             }
         }
 
