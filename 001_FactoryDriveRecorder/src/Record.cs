@@ -179,6 +179,9 @@ namespace FactoryDriveRecorder
                     // so callers must not use it again.
                     mat.Dispose(); // 書き込み後に破棄する
                     Program.LogWriteLine("書き込み終了" + DateTime.Now.ToString("HH:mm:ss.fff") + ":" + this.aviPath);
+                    // Set inside the lock, so a WriteEndMJPEG on another thread cannot be undone.
+                    // Reached only after a successful write; a failed write leaves the state unchanged.
+                    state = STATE.RECORDING;
                 }
             }
             catch (Exception ex)
@@ -194,8 +197,6 @@ namespace FactoryDriveRecorder
                 // Rethrowing with throw ex resets the stack trace to this method.
                 throw ex;
             }
-            // Reached only after a successful write; a failed write leaves the state unchanged.
-            state = STATE.RECORDING;
         }
 
         public STATE GetState()

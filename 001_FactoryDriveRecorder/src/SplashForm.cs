@@ -47,8 +47,8 @@ namespace FactoryDriveRecorder
                         // = 2480.
                         form.Location =
                             new Point(
-                                screen.WorkingArea.X + (screen.Bounds.Width - form.Width) / 2,
-                                screen.WorkingArea.Y + (screen.Bounds.Height - form.Height) / 2);
+                                screen.WorkingArea.X + (screen.WorkingArea.Width - form.Width) / 2,
+                                screen.WorkingArea.Y + (screen.WorkingArea.Height - form.Height) / 2);
                         break;
                     }
                 }
