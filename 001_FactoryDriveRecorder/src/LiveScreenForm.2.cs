@@ -227,8 +227,8 @@ namespace FactoryDriveRecorder
 
                             Program.LogWriteLine("Stream : 画像の取得を開始します");
 
-                            // Keeps the UI message pump running while this thread waits for
-                            // cancellation.
+                            // This thread waits here for cancellation. It pumps no window messages:
+                            // that is the UI thread's work.
                             while (true)
                             {
                                 if (worker.CancellationPending)
@@ -251,7 +251,7 @@ namespace FactoryDriveRecorder
                                             {
                                                 break;
                                             }
-                                            Application.DoEvents();
+                                            Thread.Sleep(10);
                                         }
                                     }
                                     //確実にドライバにデータが残らないようにするための待ち
@@ -260,7 +260,7 @@ namespace FactoryDriveRecorder
                                     // for the whole device list and once for all streams.
                                     break;
                                 }
-                                Application.DoEvents();
+                                Thread.Sleep(10);
                             }
                             deviceList.AcquisitionStop();
                             dataStreams.StopAcquisition();
@@ -583,8 +583,6 @@ namespace FactoryDriveRecorder
                             Program.ErrorLogWriteLine(string.Format("Camera {0}: 画像の読み出しをキャンセル(countTimeout={1})", num + 1, countTimeout));
                             break;
                         }
-
-                        Application.DoEvents();
                     }
 
                     // Reached on normal exit and after the timeout break. Both stop this camera's
@@ -904,8 +902,6 @@ namespace FactoryDriveRecorder
                             {
                                 break;
                             }
-
-                            Application.DoEvents();
                         }
 
                         capDevice.Release();
