@@ -53,7 +53,7 @@ namespace DirectShowLib
         int GetCurrentActualFrameRate(IPin pPin, out long ActualFrameRate);
     }
 
-    public class DsDevice
+    public class DsDevice : IDisposable
     {
         public string Name { get; private set; }
         public string DevicePath { get; private set; }
@@ -82,6 +82,12 @@ namespace DirectShowLib
                 };
             }
             return devices;
+        }
+
+        /// <summary>Releases the device's moniker.</summary>
+        public void Dispose()
+        {
+            Mon = null;
         }
     }
 
@@ -117,9 +123,8 @@ namespace DirectShowLib
             internal int Device;
         }
 
-        // Frame intervals in 100 ns units (30, 15, 10, 5 fps), held in native memory as DirectShow hands them out.
+        // Frame intervals in 100 ns units (30, 15, 10, 5 fps), handed out as DirectShow does: a new native copy that the caller frees.
         private static readonly long[] Intervals = { 333333, 666666, 1000000, 2000000 };
-        private static readonly IntPtr NativeIntervals = Copy(Intervals);
         private readonly int index;
         private readonly Pin pin;
 
@@ -131,7 +136,7 @@ namespace DirectShowLib
 
         private static IntPtr Copy(long[] values)
         {
-            IntPtr p = Marshal.AllocHGlobal(values.Length * sizeof(long));
+            IntPtr p = Marshal.AllocCoTaskMem(values.Length * sizeof(long));
             Marshal.Copy(values, 0, p, values.Length);
             return p;
         }
@@ -186,7 +191,7 @@ namespace DirectShowLib
                 return unchecked((int)0x80070057); // E_INVALIDARG
             }
             ListSize = Intervals.Length;
-            FrameRates = NativeIntervals;
+            FrameRates = Copy(Intervals);
             return 0;
         }
 

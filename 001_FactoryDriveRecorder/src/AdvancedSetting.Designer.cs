@@ -425,7 +425,7 @@ namespace FactoryDriveRecorder
 							// 画像更新
 							if (saveCount >= 5000)
 							{
-								previewLayer.Invoke((Action)(() => previewLayer.BackgroundImage = LiveScreenForm.streamList[previewCameraIdx].Mat.ToBitmap()));
+								previewLayer.Invoke((Action)(() => SetPreviewImage(LiveScreenForm.streamList[previewCameraIdx].Mat.ToBitmap())));
 								saveCount = 0;
 							}
 							saveCount++;
@@ -433,15 +433,25 @@ namespace FactoryDriveRecorder
 					}
 					else if (previewLayer.BackgroundImage != null)
 					{
-						previewLayer.Invoke((Action)(() => previewLayer.BackgroundImage = null));
+						previewLayer.Invoke((Action)(() => SetPreviewImage(null)));
 					}
 				}
 				else if (previewLayer.BackgroundImage != null)
 				{
-					previewLayer.Invoke((Action)(() => previewLayer.BackgroundImage = null));
+					previewLayer.Invoke((Action)(() => SetPreviewImage(null)));
 				}
 				System.Threading.Thread.Yield();
 			}
+		}
+
+		/// <summary>
+		/// Replaces the preview image and releases the one it replaces (on the UI thread).
+		/// </summary>
+		private void SetPreviewImage(System.Drawing.Image image)
+		{
+			System.Drawing.Image old = previewLayer.BackgroundImage;
+			previewLayer.BackgroundImage = image;
+			if (old != null) old.Dispose();
 		}
 
 

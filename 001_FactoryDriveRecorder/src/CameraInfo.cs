@@ -160,7 +160,7 @@ namespace FactoryDriveRecorder
 
                                 info.device = d;
                                 info.uvcDevice = null;
-                                info.updateValues();
+                                if (!TryUpdateValues(info)) continue;
                                 infoList.Add(info);
                             }
                             else
@@ -186,7 +186,7 @@ namespace FactoryDriveRecorder
                             info.ipAddress = "-";
                             info.uvcDevice = Ud;
                             info.device = null;
-                            info.updateValues();
+                            if (!TryUpdateValues(info)) continue;
                             infoList.Add(info);
                         }
                     }
@@ -199,6 +199,22 @@ namespace FactoryDriveRecorder
             }
 
             return infoList.ToArray();
+        }
+
+        // Reads one camera's parameters. A camera whose parameters cannot be read is logged and
+        // left out of the list, and the others are still listed.
+        private static bool TryUpdateValues(CameraInfo info)
+        {
+            try
+            {
+                info.updateValues();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Program.ErrorLogWriteLine("CameraInfo : failed to read " + info.deviceName + ". \r\n" + ex.Message);
+                return false;
+            }
         }
 
         //カメラが使用可能な型番かどうか判定

@@ -100,9 +100,19 @@ namespace FactoryDriveRecorder
                         nodeMapRemoteList.Add(device.GetRemoteIStPort().GetINodeMap());
 
                         // Each camera loads UserSet1 before it is registered, so the settings
-                        // stored on the camera take effect.
-                        SetEnumeration(nodeMapRemoteList[nodeMapRemoteList.Count - 1], USER_SET_SELECTOR, USER_SET_TARGET);
-                        Execute(nodeMapRemoteList[nodeMapRemoteList.Count - 1], USER_SET_LOAD);
+                        // stored on the camera take effect. A camera that cannot load it is
+                        // closed and its node map dropped before the error ends the scan.
+                        try
+                        {
+                            SetEnumeration(nodeMapRemoteList[nodeMapRemoteList.Count - 1], USER_SET_SELECTOR, USER_SET_TARGET);
+                            Execute(nodeMapRemoteList[nodeMapRemoteList.Count - 1], USER_SET_LOAD);
+                        }
+                        catch
+                        {
+                            nodeMapRemoteList.RemoveAt(nodeMapRemoteList.Count - 1);
+                            device.Dispose();
+                            throw;
+                        }
                         this.deviceList.Register(device);
                     }
                     flag = true;

@@ -1066,6 +1066,8 @@ namespace FactoryDriveRecorder
                 }
                 else if (passTriggerType == 2)
                 {
+                    // The master image is released with its file; the preview replaces it.
+                    if (imageLayer.BackgroundImage != null) imageLayer.BackgroundImage.Dispose();
                     imageLayer.BackgroundImage = null;
                     imageLayer.BackgroundImageLayout = ImageLayout.Zoom;
                     // This lets the cleared background paint before the worker starts replacing it
@@ -1103,7 +1105,9 @@ namespace FactoryDriveRecorder
                     if (System.IO.File.Exists(passMasterImagePath))
                     {
                         imageLayer.BackgroundImageLayout = ImageLayout.Zoom;
+                        Image old = imageLayer.BackgroundImage;
                         imageLayer.BackgroundImage = Image.FromFile(passMasterImagePath);
+                        if (old != null) old.Dispose();
                         imageLayer.BackColor = System.Drawing.Color.Black;
                     }
                     else
@@ -1524,7 +1528,7 @@ namespace FactoryDriveRecorder
             cr_y = (int)Math.Ceiling((double)(rect.Y - moveY) / scale);
 
             // A rectangle that starts in the letterbox margin but reaches into the image is
-            // clamped to the image edge.
+            // clamped to the image edge, and its width or height loses the part in the margin.
             cr_x = cr_x < 0 ? 0 : cr_x;
             cr_y = cr_y < 0 ? 0 : cr_y;
 
@@ -1533,8 +1537,8 @@ namespace FactoryDriveRecorder
                 return new OpenCvSharp.Rect();
             }
 
-            cr_width = (int)Math.Ceiling((double)rect.Width / scale);
-            cr_height = (int)Math.Ceiling((double)rect.Height / scale);
+            cr_width = (int)Math.Ceiling((double)(rect.Width + Math.Min(rect.X - moveX, 0)) / scale);
+            cr_height = (int)Math.Ceiling((double)(rect.Height + Math.Min(rect.Y - moveY, 0)) / scale);
 
             // Width and height are cut so the crop ends at maxWidth or maxHeight. With x = 1250,
             // width 100 and maxWidth 1280, the width becomes 30. An x equal to maxWidth passes the

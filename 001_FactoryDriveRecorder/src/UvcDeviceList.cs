@@ -156,7 +156,9 @@ namespace FactoryDriveRecorder
             }
             catch (Exception ex)
             {
-                // On failure the list stays null or partly filled, and callers receive that value.
+                // On failure no partly filled list is kept: callers receive null, and the next
+                // call asks the device again.
+                this.exposureList = null;
                 Program.ErrorLogWriteLine(ex.Message);
                 Program.ErrorLogWriteLine(ex.StackTrace);
             }
@@ -209,6 +211,7 @@ namespace FactoryDriveRecorder
             }
             catch (Exception ex)
             {
+                this.gainList = null;
                 Program.ErrorLogWriteLine(ex.Message);
                 Program.ErrorLogWriteLine(ex.StackTrace);
             }
@@ -309,6 +312,7 @@ namespace FactoryDriveRecorder
             }
             catch (Exception ex)
             {
+                this.wbList = null;
                 Program.ErrorLogWriteLine(ex.Message);
                 Program.ErrorLogWriteLine(ex.StackTrace);
             }
@@ -351,6 +355,7 @@ namespace FactoryDriveRecorder
                         this.rateList[1] = 10000000 / this.frameRateList.Min();
                         uvcFrameRateList = new long[cap];
                         Marshal.Copy(pFrameRates, uvcFrameRateList, 0, cap);
+                        Marshal.FreeCoTaskMem(pFrameRates);
                     }
 
                     result = this.getVideoControl().GetCurrentActualFrameRate(cPin, out actualFrameRate);
@@ -382,6 +387,7 @@ namespace FactoryDriveRecorder
             }
             catch (Exception ex)
             {
+                this.rateList = null;
                 Program.ErrorLogWriteLine(ex.Message);
                 Program.ErrorLogWriteLine(ex.StackTrace);
             }
@@ -448,6 +454,10 @@ namespace FactoryDriveRecorder
 
         public void Dispose()
         {
+            if (this.deviceList != null)
+            {
+                foreach (UvcDevice d in this.deviceList) d.device.Dispose();
+            }
             this.deviceList = null;
             this.isInitialize = false;
         }
