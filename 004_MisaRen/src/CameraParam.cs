@@ -481,7 +481,7 @@ namespace MisaRen
                     {
                         // Camera k starts k packet times later, stretched by the bandwidth share.
                         // At 50, each step is 131,232 ns.
-                        float SCFTD = (float)(transmitTime * cameraCount * 100) / fBandWidth + 0.5f;
+                        float SCFTD = (transmitTime * cameraCount * 100) / fBandWidth + 0.5f;
                         cameraParam.GevSCFTD = (uint)SCFTD;
                     }
                     cameraParam.GevSCPD = (uint)SCPD;

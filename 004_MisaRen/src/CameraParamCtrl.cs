@@ -149,14 +149,14 @@ namespace MisaRen
         {
             if (!m_isUpdateMySelf)
             {
-                numericUpDownWidth.Value = (decimal)m_ICameraParam.Width;
-                numericUpDownHeight.Value = (decimal)m_ICameraParam.Height;
+                numericUpDownWidth.Value = m_ICameraParam.Width;
+                numericUpDownHeight.Value = m_ICameraParam.Height;
                 comboBoxPixelFormat.SelectedItem = m_ICameraParam.PixelFormat;
-                numericUpDownPacketSize.Value = (decimal)m_ICameraParam.PacketSize;
+                numericUpDownPacketSize.Value = m_ICameraParam.PacketSize;
                 checkBoxExtendedID.Checked = m_ICameraParam.IsExtendedMode;
 
-                numericUpDownGevSCPD.Value = (decimal)m_ICameraParam.GevSCPD;
-                numericUpDownGevSCFTD.Value = (decimal)m_ICameraParam.GevSCFTD;
+                numericUpDownGevSCPD.Value = m_ICameraParam.GevSCPD;
+                numericUpDownGevSCFTD.Value = m_ICameraParam.GevSCFTD;
             }
 
             textBoxTotalSize.Text = m_ICameraParam.TotalDataSize.ToString();

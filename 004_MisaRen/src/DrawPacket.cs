@@ -152,10 +152,10 @@ namespace MisaRen
 
         private void DrawEachPacket(Graphics grp, int nOffsetNs, uint nLengthNs, uint nPacketNo, Color nColor, int nPosY, float fHeigth)
         {
-            float x = nOffsetNs/ (long)Magnification;
+            float x = nOffsetNs/ Magnification;
             using Pen pen = new Pen(nColor);
             // Integer division, so a packet shorter than Magnification ns gets width 0.
-            float nWidth = (float)(nLengthNs / Magnification);
+            float nWidth = nLengthNs / Magnification;
 
             grp.DrawRectangle(pen, x, nPosY, nWidth, fHeigth);
 

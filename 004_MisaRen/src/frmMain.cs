@@ -72,7 +72,7 @@ namespace MisaRen
             }
 
 
-            CameraParam.AutoAdjust(cameraParams,(float)(float)numericUpDownBandWidth.Value, AdjustType_t.AdjustType_SameFrameRate);
+            CameraParam.AutoAdjust(cameraParams,(float)numericUpDownBandWidth.Value, AdjustType_t.AdjustType_SameFrameRate);
             drawPacketAll.Invalidate();
         }
 
@@ -118,7 +118,7 @@ namespace MisaRen
                 panelCameraSetting.Controls.Add(ctrl);
                 // Each control starts at the previous one's right edge, giving a single row.
                 nLeft  = ctrl.Right;
-                pICameraParams.Add((ICameraParam)camera.m_CameraParam);
+                pICameraParams.Add(camera.m_CameraParam);
             }
             drawPacketAll.SetICameraParam(pICameraParams);
         }
