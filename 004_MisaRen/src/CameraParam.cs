@@ -400,9 +400,7 @@ namespace MisaRen
                     TotalDataSize * 8 + GevSCFTD + GevSCPD * (PayloadPacketCount + 2);
 
                 double nOneSecondNs = 1000 * 1000 * 1000;
-                double nTheoreticalMaximumFrameRate = nOneSecondNs / nFrameTimeNs;
-
-                return nTheoreticalMaximumFrameRate;
+                return nOneSecondNs / nFrameTimeNs;
             }
         }
 

@@ -56,11 +56,10 @@ namespace MisaRen
 
             foreach (ICameraParam pICameraParam in m_ICameraParamList)
             {
-                uint nFrameTimeNs = pICameraParam.FrameTimeNs;
                 ulong nOffsetNs = OffsetNs;
                 // The timeline repeats every frame, so the scroll offset wraps to within one
                 // frame. A FrameTimeNs of zero throws DivideByZeroException here.
-                nOffsetNs %= nFrameTimeNs;
+                nOffsetNs %= pICameraParam.FrameTimeNs;
 
                 // This is the right edge of the visible window: Width pixels at Magnification ns
                 // each. For example, 1306 * 1000 = 1,306,000 ns past the offset.
@@ -177,11 +176,7 @@ namespace MisaRen
 		    using (GraphicsPath gpath = new GraphicsPath())
 		    using (Matrix matrix = new Matrix())
 		    {
-				StringFormat format2 = (StringFormat)format.Clone();
-			    format2.Alignment = StringAlignment.Near;
-                format2.LineAlignment = StringAlignment.Near;
 			    gpath.AddString(s, f.FontFamily, (int)f.Style, f.SizeInPoints, new PointF(0f, 0f), format);
-			    format2.Dispose();
 			    RectangleF r = gpath.GetBounds();
 			    float sx;
 			    switch (format.Alignment)

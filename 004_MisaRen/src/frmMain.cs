@@ -46,8 +46,7 @@ namespace MisaRen
         private void trackBarOffset_Scroll(object sender, EventArgs e)
         {
             // Each slider step is 10,000 ns, so the maximum of 50000 reaches 500,000,000 ns.
-            ulong time = (ulong)trackBarOffset.Value*10*1000;
-            drawPacketAll.OffsetNs = time;
+            drawPacketAll.OffsetNs = (ulong)trackBarOffset.Value*10*1000;
         }
 
 
