@@ -428,20 +428,20 @@ namespace MisaRen
                 }
                 totalSize *= 8;
 
-                // Calc packet interval
-                float lineSpeed = 10 * 1000 * 1000 * fBandWidth / totalSize;
+                // Calc frame rate
+                float frameRate = 10 * 1000 * 1000 * fBandWidth / totalSize;
 
                 // Set delay
                 uint cameraCount = 0;
-                // lineSpeed is the one frame rate at which the summed frame bits of all cameras
+                // frameRate is the one frame rate at which the summed frame bits of all cameras
                 // fill the chosen bandwidth. Each camera's GevSCPD pads its frame time to 1e9 /
-                // lineSpeed ns.
+                // frameRate ns.
                 foreach (var cameraParam in cameraParams)
                 {
                     uint dataSize = cameraParam.TotalDataSize * 8;
                     // Spreads the idle time per frame over all packets. Adding 0.5 before
                     // truncation rounds the result.
-                    float SCPD = ((1000 * 1000 * 1000) - (dataSize * lineSpeed)) / lineSpeed / (cameraParam.PayloadPacketCount + 2) + 0.5f;
+                    float SCPD = ((1000 * 1000 * 1000) - (dataSize * frameRate)) / frameRate / (cameraParam.PayloadPacketCount + 2) + 0.5f;
 
                     if (cameraCount == 0)
                     {
@@ -467,10 +467,10 @@ namespace MisaRen
                 uint cameraCount = 0;
                 foreach (var cameraParam in cameraParams)
                 {
-                    float PacketInterval = lineSpeed / (cameraParam.TotalDataSize * 8);
+                    float frameRate = lineSpeed / (cameraParam.TotalDataSize * 8);
                     // This reduces to frame bits x (Count x 100 / fBandWidth - 1) / packets. Two
                     // default cameras at 100 give 97,019,280 / 1481, rounded to 65,509 ns.
-                    float SCPD = ((1000 * 1000 * 1000) - (cameraParam.TotalDataSize * 8 * PacketInterval)) / PacketInterval / (cameraParam.PayloadPacketCount + 2) + 0.5f;
+                    float SCPD = ((1000 * 1000 * 1000) - (cameraParam.TotalDataSize * 8 * frameRate)) / frameRate / (cameraParam.PayloadPacketCount + 2) + 0.5f;
                     if (cameraCount == 0)
                     {
                         cameraParam.GevSCFTD = 0;
