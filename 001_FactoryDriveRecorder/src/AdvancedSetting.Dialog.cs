@@ -201,7 +201,7 @@ namespace FactoryDriveRecorder
 			long val = decimal.ToInt32(Math.Round(framerate));
 			Program.LogWriteLine("CameraInfo : val = " + framerate.ToString() + ", min = " + info.framerateMin.ToString() + ", max = " + info.framerateMax.ToString());
 
-			bool gotIt = true;
+			bool notFound = true;
 			int itr = 0;
 
 			comboBox.Items.Clear();
@@ -212,12 +212,12 @@ namespace FactoryDriveRecorder
 				comboBox.Items.Add(frameRate);
 
 				// 設定値が有効か確認
-				if (gotIt)
+				if (notFound)
 				{
 					if ((long)framerate == frameRate)
 					{
 						val = frameRate;
-						gotIt = false;
+						notFound = false;
 						comboBox.SelectedIndex = itr; 
 					}
 

@@ -155,8 +155,7 @@ namespace FactoryDriveRecorder
             // always stay selected.
             RadioButton checkRb = eventSignal.Controls.OfType<RadioButton>()
                 .Single(rb => rb.Checked);
-            int radioIndex = checkRb.TabIndex;
-            return radioIndex;
+            return checkRb.TabIndex;
         }
 
         public int checkTriggerCameraNo()
@@ -165,8 +164,7 @@ namespace FactoryDriveRecorder
             // is read and written. Single throws if none or several are checked.
             RadioButton checkRb = indivSetting.Controls.OfType<RadioButton>()
                 .Single(rb => rb.Checked);
-            int radioIndex = checkRb.TabIndex;
-            return radioIndex;
+            return checkRb.TabIndex;
         }
 
         private void timeTriggerCheck_CheckedChanged(object sender, EventArgs e)
@@ -610,7 +608,7 @@ where NODE_TYPE : Beltevio.GenApiDotNET.IInteger
             // on which entry is picked afterwards.
             for (int i = 0; i < exposureModeEnum.Entries.Length; ++i)
             {
-                Beltevio.GenApiDotNET.IEnumEntry entry = (IEnumEntry)exposureModeEnum.Entries[i];
+                Beltevio.GenApiDotNET.IEnumEntry entry = exposureModeEnum.Entries[i];
                 if (entry.IsAvailable == false)
                 {
                     continue;
@@ -691,12 +689,12 @@ where NODE_TYPE : Beltevio.GenApiDotNET.IInteger
         public bool listFlag = false;
         public bool passFlag = false;
 
-        public int[] num = new int[8];
+        public int[] num = new int[Constants.MaxCameraNum];
 
-        public decimal[] detectionPointArray = new decimal[8];
-        public decimal[] detectionDifferenceArray = new decimal[8];
-        public decimal[] detectionDifferenceAreaRaitoArray = new decimal[8];
-        public string[] masterPathArray = new string[8];
+        public decimal[] detectionPointArray = new decimal[Constants.MaxCameraNum];
+        public decimal[] detectionDifferenceArray = new decimal[Constants.MaxCameraNum];
+        public decimal[] detectionDifferenceAreaRaitoArray = new decimal[Constants.MaxCameraNum];
+        public string[] masterPathArray = new string[Constants.MaxCameraNum];
 
         private string[] deviceNameSave = new string[Constants.MaxCameraNum];
         private string[] exposureSave = new string[Constants.MaxCameraNum];
@@ -705,8 +703,8 @@ where NODE_TYPE : Beltevio.GenApiDotNET.IInteger
         private string[] whiteBalanceRSave = new string[Constants.MaxCameraNum];
         private string[] whiteBalanceGSave = new string[Constants.MaxCameraNum];
         private string[] whiteBalanceBSave = new string[Constants.MaxCameraNum];
-        public decimal[] resolutionWidthArray = new decimal[8];
-        public decimal[] resolutionHeightArray = new decimal[8];
+        public decimal[] resolutionWidthArray = new decimal[Constants.MaxCameraNum];
+        public decimal[] resolutionHeightArray = new decimal[Constants.MaxCameraNum];
         /// <summary>
         /// One X,Y pair per radio button, for up to 8 cameras, laid out as two rows of four.
         /// </summary>
@@ -903,7 +901,7 @@ where NODE_TYPE : Beltevio.GenApiDotNET.IInteger
 
         private void InitTriggerSignalCamera()
         {
-            triggerSignalCamera = new RadioButton[8];
+            triggerSignalCamera = new RadioButton[Constants.MaxCameraNum];
             for (int i = 0; i < triggerSignalCamera.Length; i++)
             {
                 triggerSignalCamera[i] = new RadioButton();

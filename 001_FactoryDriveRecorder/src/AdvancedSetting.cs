@@ -1247,7 +1247,7 @@ namespace FactoryDriveRecorder
         private void gain_ValueChanged(object sender, EventArgs e)
         {
             int cameraNo = checkCameraNo();
-            cameraDeviceArray.Gain[cameraNo] = (Decimal)gain.Value;
+            cameraDeviceArray.Gain[cameraNo] = gain.Value;
             saveGainFlag = true;
         }
 
@@ -1271,9 +1271,9 @@ namespace FactoryDriveRecorder
         private void whiteBalance_ValueChanged(object sender, EventArgs e)
         {
             int cameraNo = checkCameraNo();
-            if (sender.Equals(whiteBalanceR)) cameraDeviceArray.WhiteBalance_R[cameraNo] = (Decimal)whiteBalanceR.Value;
-            if (sender.Equals(whiteBalanceG)) cameraDeviceArray.WhiteBalance_G[cameraNo] = (Decimal)whiteBalanceG.Value;
-            if (sender.Equals(whiteBalanceB)) cameraDeviceArray.WhiteBalance_B[cameraNo] = (Decimal)whiteBalanceB.Value;
+            if (sender.Equals(whiteBalanceR)) cameraDeviceArray.WhiteBalance_R[cameraNo] = whiteBalanceR.Value;
+            if (sender.Equals(whiteBalanceG)) cameraDeviceArray.WhiteBalance_G[cameraNo] = whiteBalanceG.Value;
+            if (sender.Equals(whiteBalanceB)) cameraDeviceArray.WhiteBalance_B[cameraNo] = whiteBalanceB.Value;
             saveWhiteBalanceFlag = true;
         }
 

@@ -205,7 +205,7 @@ namespace FactoryDriveRecorder
                                 {
                                     // Gives the driver 10 buffers per Beltevio stream, so short
                                     // stalls in this loop do not drop frames straight away.
-                                    dataStreams[stream[(int)i]].StreamBufferCount = (int)10;
+                                    dataStreams[stream[(int)i]].StreamBufferCount = 10;
                                     arguments.Add(dataStreams[stream[(int)i]]);
                                     arguments.Add(deviceList[dsDeviceIndex[(int)i]]);
                                 }
@@ -298,7 +298,6 @@ namespace FactoryDriveRecorder
         /// </summary>
         private void getStreamShow(BackgroundWorker worker, CStDataStream dataStream, CStDevice device, uint num)
         {
-            string streamDeviceNameTemp = "";
             string displayName = device.GetIStDeviceInfo().DisplayName;//カメラ名を表示
 
             dataStream.StartAcquisition();
@@ -311,9 +310,6 @@ namespace FactoryDriveRecorder
                 Mat matE = new Mat();
                 try
                 {
-
-                    uint camSign = DeviceListContoller.Instance.deviceList.GetSize();
-
                     Stopwatch sw = new Stopwatch();
                     sw.Start();
 
@@ -354,21 +350,21 @@ namespace FactoryDriveRecorder
                     // off, the else branch stops the whole list once and clears this flag. The
                     // next pass with the flag back on restarts the list, but only if some camera
                     // is still enabled.
-                    bool threadCounterFlg = true;    // 切断後の接続でワーカースレッド数を戻すためのカウンターフラグ
-                    int sleepTime = 10000;
-                    int displayWidth = 0;
+                    bool deviceListAcquiring = true;    // 切断後の接続でワーカースレッド数を戻すためのカウンターフラグ
+                    int storeDeviceNameSize = 10000;
+                    int frameInterval = 0;
                     int elapsedTime = 0;
                     int countTimeout = 0;
                     while (!worker.CancellationPending && dataStream.IsGrabbing)
                     {
                         if (getStreamFlag)
                         {
-                            if (!threadCounterFlg)
+                            if (!deviceListAcquiring)
                             {
                                 if(AdvancedSetting.enabledDeviceList.Count != 0)
                                 {
                                     DeviceListContoller.Instance.deviceList.AcquisitionStart();
-                                    threadCounterFlg = true;
+                                    deviceListAcquiring = true;
                                 }
                             }
                             try
@@ -386,9 +382,9 @@ namespace FactoryDriveRecorder
                                         //ストリーム表示
                                         IStImage stImage = stStreamBuffer.GetIStImage();
 
-                                        // The array is sized by sleepTime, which is 10000. Any
+                                        // The array is sized by storeDeviceNameSize, which is 10000. Any
                                         // slot number below that is a valid index.
-                                        storeDeviceName = new string[sleepTime]; 
+                                        storeDeviceName = new string[storeDeviceNameSize]; 
                                         storeDeviceName[num] = stStreamBuffer.GetIStDataStream().GetIStDevice().GetIStDeviceInfo().DisplayName;
                                         streamDeviceName = storeDeviceName[num];
 
@@ -423,7 +419,7 @@ namespace FactoryDriveRecorder
                                                     }
 
                                                     //Imageデータ, 配列長
-                                                    int length = matE.Rows * matE.Cols * (int)matE.ElemSize() * matE.Channels();
+                                                    int length = matE.Rows * matE.Cols * matE.ElemSize() * matE.Channels();
                                                     Marshal.Copy(stImage.GetByteArray(), 0, matE.Ptr(0), length);
 
                                                     bool isCvt = true;
@@ -490,7 +486,7 @@ namespace FactoryDriveRecorder
 
                                                         // Target frame interval in ms, used only for
                                                         // logging. For example, 30 fps gives 1000 / 30 = 33.
-                                                        displayWidth = (int)(1000 / setFrameRate);
+                                                        frameInterval = (int)(1000 / setFrameRate);
 
                                                         if (0 < recordNum && isRecording)
                                                         {
@@ -505,7 +501,7 @@ namespace FactoryDriveRecorder
                                                                 // example, 1.25 s gives 1250. Minutes are not
                                                                 // counted.
                                                                 elapsedTime = stopTime.Seconds * 1000 + stopTime.Milliseconds;
-                                                                Program.LogWriteLine("Send Camera" + (num + 1) + " Frame: " + DateTime.Now.ToString("HH:mm:ss.fff ") + "fps:" + setFrameRate + " timespan:" + elapsedTime + " rate: " + displayWidth);
+                                                                Program.LogWriteLine("Send Camera" + (num + 1) + " Frame: " + DateTime.Now.ToString("HH:mm:ss.fff ") + "fps:" + setFrameRate + " timespan:" + elapsedTime + " rate: " + frameInterval);
 
                                                                 lock (streamQueue[num])
                                                                 {
@@ -518,7 +514,7 @@ namespace FactoryDriveRecorder
                                                         }
                                                         if (0 < recordNum && isAlwaysRecording)
                                                         {
-                                                            Program.LogWriteLine("Send Camera" + (num + 1) + " Always REC Frame: " + DateTime.Now.ToString("HH:mm:ss.fff ") + "fps:" + setFrameRate + " timespan:" + elapsedTime + " rate: " + displayWidth);
+                                                            Program.LogWriteLine("Send Camera" + (num + 1) + " Always REC Frame: " + DateTime.Now.ToString("HH:mm:ss.fff ") + "fps:" + setFrameRate + " timespan:" + elapsedTime + " rate: " + frameInterval);
 
                                                             lock (alwaysRecordingQueue[num])
                                                             {
@@ -569,13 +565,10 @@ namespace FactoryDriveRecorder
                             // While streaming is paused, the slot shows no image and captureWorker
                             // skips it.
                             camImageInfo[num] = new CameraImageInfo(null, false);
-                            if (threadCounterFlg)
+                            if (deviceListAcquiring)
                             {
                                 DeviceListContoller.Instance.deviceList.AcquisitionStop();
-
-                                uint ddss = DeviceListContoller.Instance.deviceList.GetSize();
-
-                                threadCounterFlg = false;
+                                deviceListAcquiring = false;
                             }
                         }
                         if (worker.CancellationPending)
@@ -726,11 +719,8 @@ namespace FactoryDriveRecorder
 
             if (position != 0)
             {
-                var isXglobal = device.GetIStInterface().GetIStInterfaceInfo().TLType.Equals("GEV");
-                bool sig = false;
-
                 //入力信号の取得結果をブール値で取得
-                sig = device.GetRemoteIStPort().GetINodeMap().GetNode<IBool>("LineStatus").GetValue(false, true);
+                bool sig = device.GetRemoteIStPort().GetINodeMap().GetNode<IBool>("LineStatus").GetValue(false, true);
 
                 //true falseをtxtで表示
                 var sigtxt = sig ? "ON" : "OFF";
@@ -813,7 +803,7 @@ namespace FactoryDriveRecorder
                         }
 
                         bool isFirstImage = true;    //エラーで止まっていたものがジョイントを抜いて正常動作した時にワーカースレッド数を戻すためのフラグ
-                        int displayWidth = 0;
+                        int frameInterval = 0;
                         int elapsedTime = 0;
                         // Frames are read even while streaming is paused, so the device keeps
                         // delivering.
@@ -836,12 +826,12 @@ namespace FactoryDriveRecorder
                                     camImageInfo[num] = streamList[num];
                                     TimeSpan stopTime = sw.Elapsed;
 
-                                    displayWidth = (int)(1000 / setFrameRate);
+                                    frameInterval = (int)(1000 / setFrameRate);
 
                                     if (0 < recordNum && isRecording)
                                     {
                                         elapsedTime = stopTime.Seconds * 1000 + stopTime.Milliseconds;
-                                        Program.LogWriteLine("Send Camera" + (num + 1) + " Frame:" + DateTime.Now.ToString("HH:mm:ss.fff ") + "fps:" + setFrameRate + " timespan:" + elapsedTime + " rate: " + displayWidth);
+                                        Program.LogWriteLine("Send Camera" + (num + 1) + " Frame:" + DateTime.Now.ToString("HH:mm:ss.fff ") + "fps:" + setFrameRate + " timespan:" + elapsedTime + " rate: " + frameInterval);
 
                                         lock (streamQueue[num])
                                         {
@@ -850,7 +840,7 @@ namespace FactoryDriveRecorder
                                     }
                                     if (0 < recordNum && isAlwaysRecording)
                                     {
-                                        Program.LogWriteLine("Send Camera" + (num + 1) + " Always REC Frame:" + DateTime.Now.ToString("HH:mm:ss.fff ") + "fps:" + setFrameRate + " timespan:" + elapsedTime + " rate: " + displayWidth);
+                                        Program.LogWriteLine("Send Camera" + (num + 1) + " Always REC Frame:" + DateTime.Now.ToString("HH:mm:ss.fff ") + "fps:" + setFrameRate + " timespan:" + elapsedTime + " rate: " + frameInterval);
 
                                         lock (alwaysRecordingQueue[num])
                                         {

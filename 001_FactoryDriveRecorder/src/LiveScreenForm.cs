@@ -243,11 +243,9 @@ namespace FactoryDriveRecorder
             {
                 if (state == "録画開始")
                 {
-                    string videoPath = Properties.Settings.Default.videoSavingFolder;
-                    bool isFileExist = filePathCheck(videoPath);
                     // When the save folder check fails, nothing changes and the state stays
                     // "録画開始".
-                    if (isFileExist)
+                    if (filePathCheck(Properties.Settings.Default.videoSavingFolder))
                     {
                         recordingButton.Enabled = false;
                         state = "録画終了";
@@ -290,9 +288,7 @@ namespace FactoryDriveRecorder
             {
                 if (triggerState == "検知開始")
                 {
-                    string videoPath = Properties.Settings.Default.videoSavingFolder;
-                    bool isFileExist = filePathCheck(videoPath);
-                    if (isFileExist)
+                    if (filePathCheck(Properties.Settings.Default.videoSavingFolder))
                     {
                         recordingButton.Enabled = false;
                         triggerState = "検知終了";
@@ -440,12 +436,12 @@ namespace FactoryDriveRecorder
         }
         private void updateVideoStatusLabel(bool refresh = true)
         {
-            bool flag1 = false;
-            bool flag2 = false;
+            bool isSaving = false;
+            bool isManualMode = false;
             if (recordingType.SelectedIndex == 0)
             {
-                if (state == "録画終了") flag1 = true;
-                flag2 = true;
+                if (state == "録画終了") isSaving = true;
+                isManualMode = true;
             }
             else if (recordingType.SelectedIndex == 1)
             {
@@ -453,19 +449,19 @@ namespace FactoryDriveRecorder
                 // Only the first enabled setting is used, even if several are true.
                 if (Properties.Settings.Default.timeTriggerCheck)
                 {
-                    flag1 = IsRecording(timeRecord);
+                    isSaving = IsRecording(timeRecord);
                 }
                 else if (Properties.Settings.Default.motionDetectionCheck)
                 {
-                    if (motionTriggerStsFlag.Contains(true)) flag1 = IsRecording(motionRecord);
+                    if (motionTriggerStsFlag.Contains(true)) isSaving = IsRecording(motionRecord);
                 }
                 else if (Properties.Settings.Default.masterComparisonCheck)
                 {
-                    if (masterTriggerStsFlag.Contains(true)) flag1 = IsRecording(masterRecord);
+                    if (masterTriggerStsFlag.Contains(true)) isSaving = IsRecording(masterRecord);
                 }
                 else if (Properties.Settings.Default.triggerSignalCheck)
                 {
-                    if (signalTriggerStsFlag.Contains(true)) flag1 = IsRecording(signalRecord);
+                    if (signalTriggerStsFlag.Contains(true)) isSaving = IsRecording(signalRecord);
                 }
                 else
                 {
@@ -474,7 +470,7 @@ namespace FactoryDriveRecorder
             else
             {
             }
-            if (flag1)
+            if (isSaving)
             {
                 updateStatusLabel(Properties.Resources.DisplayStatusVideoSaving, refresh);
 
@@ -500,14 +496,14 @@ namespace FactoryDriveRecorder
                 Program.LogWriteLine("changeCombineVideoSts[0]:" + changeCombineVideoSts[0].ToString());
                 // "Combining" is shown only while detection is active, at least one combine task
                 // is unfinished and some camera's changeCombineVideoSts is false. With all
-                // statuses true, or in manual mode (flag2 false), "Preparation" is shown instead.
+                // statuses true, or outside manual mode (isManualMode false), "Preparation" is shown instead.
                 // Detection not active ("検知開始") always shows "Recording".
                 if (triggerState != "検知開始" && !taskCombineVideoIsAllNull && !taskCombineVideoIsAllCompleted && changeCombineVideoSts.Contains(false))
                 {
                     updateStatusLabel(Properties.Resources.DisplayStatusVideoCombining, refresh);
                 }
                 else if (triggerState != "検知開始" && ((!taskCombineVideoIsAllNull &&
-                         changeCombineVideoSts.Contains(false) == false) || !flag2))
+                         changeCombineVideoSts.Contains(false) == false) || !isManualMode))
                 {
                     updateStatusLabel(Properties.Resources.DisplayStatusPreparation, refresh);
                 }

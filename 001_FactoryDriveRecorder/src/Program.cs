@@ -150,26 +150,18 @@ namespace FactoryDriveRecorder
         {
             // Reports the SDK as installed when any machine-level environment variable value
             // contains the text OMRON_BELTEVIO; variable names are not checked.
-            bool exist = false;
             const string sdkEnv01 = "OMRON_BELTEVIO";
             int exist_sdk_count = 0;
 
             // システムの環境変数を直接走査する
             foreach (DictionaryEntry pair in Environment.GetEnvironmentVariables(EnvironmentVariableTarget.Machine))
             {
-                string tempValue = pair.Value.ToString();
-                if (tempValue.Contains(sdkEnv01))
+                if (pair.Value.ToString().Contains(sdkEnv01))
                 {
                     exist_sdk_count++;
                 }
             }
-
-            if (exist_sdk_count > 0)
-                exist = true;
-            else
-                exist = false;
-
-            return exist;
+            return exist_sdk_count > 0;
         }
 
         /// <summary>

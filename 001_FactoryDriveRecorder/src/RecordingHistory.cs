@@ -193,13 +193,13 @@ namespace FactoryDriveRecorder
             string fileName = Path.GetFileName(path);
             string tempStr = fileName.Replace(
                 Properties.Settings.Default.videoFileName + "_", "");
-            string modStr = tempStr.Replace(".avi", "");
+            string baseName = tempStr.Replace(".avi", "");
             // Both replacements must have changed the name, so only files carrying the configured
             // name prefix and ".avi" are read. Replace removes these strings wherever they occur,
             // not only at the ends.
-            if (!tempStr.Equals(fileName) && !modStr.Equals(tempStr))
+            if (!tempStr.Equals(fileName) && !baseName.Equals(tempStr))
             {
-                string[] datas = modStr.Split('_');
+                string[] datas = baseName.Split('_');
                 // The rest must split into exactly four parts: mode, two date parts and camera
                 // name. Any other count returns null and the file is left out of the list.
                 if (datas.Length == 4)
@@ -378,12 +378,12 @@ namespace FactoryDriveRecorder
 
         private void ToTime_SelectedValueChanged(object sender, EventArgs e)
         {
-            string modStr = (string)this.FromTime.SelectedItem;
-            string effStr = (string)this.ToTime.SelectedItem;
+            string fromText = (string)this.FromTime.SelectedItem;
+            string toText = (string)this.ToTime.SelectedItem;
             ulong startValue = 0;
             ulong endValue = 0;
-            if (ulong.TryParse(modStr, out startValue)
-                && ulong.TryParse(effStr, out endValue))
+            if (ulong.TryParse(fromText, out startValue)
+                && ulong.TryParse(toText, out endValue))
             {
                 // A start later than the end is not filtered. The other box's value is copied into
                 // this one instead, which raises this event again with equal values, and that
@@ -395,17 +395,17 @@ namespace FactoryDriveRecorder
                 }
             }
             // When either value is not a number, the filter is still applied with the raw text.
-            this.filterHistryTable(modStr, effStr);
+            this.filterHistryTable(fromText, toText);
         }
 
         private void FromTime_SelectedValueChanged(object sender, EventArgs e)
         {
-            string modStr = (string)this.FromTime.SelectedItem;
-            string effStr = (string)this.ToTime.SelectedItem;
+            string fromText = (string)this.FromTime.SelectedItem;
+            string toText = (string)this.ToTime.SelectedItem;
             ulong startValue = 0;
             ulong endValue = 0;
-            if (ulong.TryParse(modStr, out startValue)
-                && ulong.TryParse(effStr, out endValue))
+            if (ulong.TryParse(fromText, out startValue)
+                && ulong.TryParse(toText, out endValue))
             {
                 if (startValue > endValue)
                 {
@@ -414,7 +414,7 @@ namespace FactoryDriveRecorder
                     return;
                 }
             }
-            this.filterHistryTable(modStr, effStr);
+            this.filterHistryTable(fromText, toText);
         }
 
         private void RecordingHistory_FormClosing(object sender, FormClosingEventArgs e)

@@ -629,7 +629,7 @@ namespace FactoryDriveRecorder
             {
                 //表示している四角形の座標設定の値を、復元ポイントの四角形座標設定へ
 
-                using (Pen p = new Pen(Color.Red, (float)2))
+                using (Pen p = new Pen(Color.Red, 2))
                 {
                     using (Graphics g = Graphics.FromImage(bmp))
                     {
@@ -768,7 +768,7 @@ namespace FactoryDriveRecorder
                             // The rectangle is centred on the pointer. A 100x60 rectangle with the
                             // pointer at (200, 150) gets its top-left corner at (150, 120).
                             Point movePoint = new Point(e.X - rect[rectNum].Width / 2, e.Y - rect[rectNum].Height / 2);
-                            using (Pen p = new Pen(Color.Red, (float)2))
+                            using (Pen p = new Pen(Color.Red, 2))
                             {
                                 // The outline is dashed while dragging and solid once released.
                                 p.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
@@ -818,7 +818,7 @@ namespace FactoryDriveRecorder
                     {
                         // 四角形が動いたとき
                         Point movePoint = new Point(e.X - rect[rectNum].Width / 2, e.Y - rect[rectNum].Height / 2);
-                        using (Pen p = new Pen(Color.Red, (float)2))
+                        using (Pen p = new Pen(Color.Red, 2))
                         {
                             p.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                             this.moveDrow(movePoint, p);
@@ -914,7 +914,7 @@ namespace FactoryDriveRecorder
             try
             {
                 //bitmapに描く
-                using (Pen p = new Pen(Color.Red, (float)2))
+                using (Pen p = new Pen(Color.Red, 2))
                 {
                     using (Graphics g = Graphics.FromImage(bmp))
                     {
@@ -947,7 +947,7 @@ namespace FactoryDriveRecorder
         {
             try
             {
-                using (Pen p = new Pen(Color.Red, (float)2))
+                using (Pen p = new Pen(Color.Red, 2))
                 {
                     using (Graphics g = Graphics.FromImage(bmp))
                     {
@@ -1184,7 +1184,7 @@ namespace FactoryDriveRecorder
                 // マスター画像を比較用のフレーム格納領域に代入する
                 using (Bitmap bitmap = new System.Drawing.Bitmap(passMasterImagePath))
                 {
-                    using (OpenCvSharp.Mat frame2 = OpenCvSharp.Extensions.BitmapConverter.ToMat(bitmap))
+                    using (OpenCvSharp.Mat masterFrame = OpenCvSharp.Extensions.BitmapConverter.ToMat(bitmap))
                     {
                         // The loop polls the checkbox. Unchecking it, whether by the user, by
                         // Save, by Cancel or by closing the form, is the only thing that stops the
@@ -1195,7 +1195,7 @@ namespace FactoryDriveRecorder
                             // camera's device. Otherwise the loop just polls again.
                             if (LiveScreenForm.streamDeviceName == deviceName)
                             {
-                                OpenCvSharp.Mat bframe = new OpenCvSharp.Mat();
+                                OpenCvSharp.Mat currentArea = new OpenCvSharp.Mat();
                                 // The slot is re-read on every pass, so changing settingNumber
                                 // during preview switches the compared region.
                                 settingPoint = (int)settingNumber.Value - 1;
@@ -1234,7 +1234,7 @@ namespace FactoryDriveRecorder
                                         // crop is then applied to the live frame. The stored
                                         // rectangles are therefore only meaningful while both have
                                         // the same dimensions.
-                                        OpenCvSharp.Rect cvRect = this.convertRectangleToCvRect(rect[settingPoint], frame2.Width, frame2.Height, zoomLeft, zoomTop, scale);
+                                        OpenCvSharp.Rect cvRect = this.convertRectangleToCvRect(rect[settingPoint], masterFrame.Width, masterFrame.Height, zoomLeft, zoomTop, scale);
 
                                         // カメラ映像を比較用のフレーム格納領域に代入する
                                         try
@@ -1242,27 +1242,27 @@ namespace FactoryDriveRecorder
                                             // RGB2GRAY needs a three-channel input. When the
                                             // conversion throws, for example on a single-channel
                                             // frame, the crop is compared unconverted.
-                                            OpenCvSharp.Cv2.CvtColor(showFrame.Clone(cvRect), bframe, OpenCvSharp.ColorConversionCodes.RGB2GRAY);
+                                            OpenCvSharp.Cv2.CvtColor(showFrame.Clone(cvRect), currentArea, OpenCvSharp.ColorConversionCodes.RGB2GRAY);
                                         }
                                         catch
                                         {
-                                            bframe = showFrame.Clone(cvRect);
+                                            currentArea = showFrame.Clone(cvRect);
                                         }
 
-                                        if (frame2 != null && bframe != null)
+                                        if (masterFrame != null && currentArea != null)
                                         {
-                                            OpenCvSharp.Mat mframe = new OpenCvSharp.Mat();
+                                            OpenCvSharp.Mat masterArea = new OpenCvSharp.Mat();
                                             try
                                             {
-                                                OpenCvSharp.Cv2.CvtColor(frame2.Clone(cvRect), mframe, OpenCvSharp.ColorConversionCodes.RGB2GRAY);
+                                                OpenCvSharp.Cv2.CvtColor(masterFrame.Clone(cvRect), masterArea, OpenCvSharp.ColorConversionCodes.RGB2GRAY);
                                             }
                                             catch
                                             {
-                                                mframe = frame2.Clone(cvRect);
+                                                masterArea = masterFrame.Clone(cvRect);
                                             }
 
-                                            judgementDifference = LiveScreenForm.DetectFrameDiff(mframe, bframe, (double)settingDifference.Value, (int)settingAreaRaito.Value, true, out differenceValue, out diffAreaRatioValue);
-                                            mframe.Dispose();
+                                            judgementDifference = LiveScreenForm.DetectFrameDiff(masterArea, currentArea, (double)settingDifference.Value, (int)settingAreaRaito.Value, true, out differenceValue, out diffAreaRatioValue);
+                                            masterArea.Dispose();
 
                                             SetEventInfo((settingPoint + 1).ToString(), differenceValue.ToString(), diffAreaRatioValue.ToString(), judgementDifference);
                                         }
@@ -1281,7 +1281,7 @@ namespace FactoryDriveRecorder
                                 }
                                 // Every pass releases its copy of the frame and its crop.
                                 showFrame.Dispose();
-                                bframe.Dispose();
+                                currentArea.Dispose();
                             }
                         }
                     }
@@ -1524,8 +1524,8 @@ namespace FactoryDriveRecorder
                 return new OpenCvSharp.Rect();
             }
 
-            cr_x = (int)Math.Ceiling((double)(rect.X - moveX) / scale);
-            cr_y = (int)Math.Ceiling((double)(rect.Y - moveY) / scale);
+            cr_x = (int)Math.Ceiling((rect.X - moveX) / scale);
+            cr_y = (int)Math.Ceiling((rect.Y - moveY) / scale);
 
             // A rectangle that starts in the letterbox margin but reaches into the image is
             // clamped to the image edge, and its width or height loses the part in the margin.
@@ -1537,8 +1537,8 @@ namespace FactoryDriveRecorder
                 return new OpenCvSharp.Rect();
             }
 
-            cr_width = (int)Math.Ceiling((double)(rect.Width + Math.Min(rect.X - moveX, 0)) / scale);
-            cr_height = (int)Math.Ceiling((double)(rect.Height + Math.Min(rect.Y - moveY, 0)) / scale);
+            cr_width = (int)Math.Ceiling((rect.Width + Math.Min(rect.X - moveX, 0)) / scale);
+            cr_height = (int)Math.Ceiling((rect.Height + Math.Min(rect.Y - moveY, 0)) / scale);
 
             // Width and height are cut so the crop ends at maxWidth or maxHeight. With x = 1250,
             // width 100 and maxWidth 1280, the width becomes 30. An x equal to maxWidth passes the
