@@ -5,7 +5,7 @@ namespace b
 	using System.Runtime.InteropServices;
 	using System.Security;
 
-	// Module1's own state and the few routines its present half calls (module start-up and exit).
+	// Module1's start-up and exit state, and the start-up, exit and lock routines that Module1.cs calls.
 	internal partial class Module1
 	{
 		[FixedAddressValueType]
