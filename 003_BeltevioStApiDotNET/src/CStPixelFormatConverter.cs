@@ -31,12 +31,12 @@ namespace Beltevio.StApiDotNET
             get
             {
                 CheckStatus();
-                return b.Module1.rz(m_pIStPixelFormatConverter->GetDestinationPixelFormat());
+                return CppCli.Module1.rz(m_pIStPixelFormatConverter->GetDestinationPixelFormat());
             }
             set
             {
                 CheckStatus();
-                m_pIStPixelFormatConverter->SetDestinationPixelFormat(b.Module1.ry(value));
+                m_pIStPixelFormatConverter->SetDestinationPixelFormat(CppCli.Module1.ry(value));
             }
         }
         /// <summary>

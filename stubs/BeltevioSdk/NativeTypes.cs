@@ -1,4 +1,4 @@
-// Stands in for the native and C++ runtime types that the wrapper's module code (003 b/Module1.cs) names only as
+// Stands in for the native and C++ runtime types that the wrapper's module code (003 CppCli/Module1.cs) names only as
 // pointer or parameter types: GenICam/GenTL/StApi natives, the C++ standard library and the C++/CLI startup code.
 using System;
 
@@ -52,7 +52,7 @@ namespace std
     public struct locale { public struct id { } }
 }
 
-namespace b
+namespace Beltevio.StApiDotNET.CppCli
 {
     public class Progress { public enum State { UnStarted, Started, Completed } }
     public enum __enative_startup_state { __uninitialized, __initializing, __initialized }

@@ -1,4 +1,4 @@
-namespace b
+namespace Beltevio.StApiDotNET.CppCli
 {
 	using System;
 	using System.Runtime.CompilerServices;

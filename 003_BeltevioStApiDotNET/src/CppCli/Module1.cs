@@ -1,5 +1,5 @@
 #pragma warning disable
-namespace b
+namespace Beltevio.StApiDotNET.CppCli
 {
 	using StApi = Beltevio.StApiDotNET.StApi;
 	using System;
@@ -17,22 +17,22 @@ namespace b
 		internal static int lg;
 
 		[FixedAddressValueType]
-		internal static b.Progress.State lj;
+		internal static CppCli.Progress.State lj;
 
 		[FixedAddressValueType]
 		internal static bool ll;
 
 		[FixedAddressValueType]
-		internal static b.Progress.State lo;
+		internal static CppCli.Progress.State lo;
 
 		[FixedAddressValueType]
 		internal static int lq;
 
 		[FixedAddressValueType]
-		internal static b.Progress.State lt;
+		internal static CppCli.Progress.State lt;
 
 		[FixedAddressValueType]
-		internal static b.Progress.State lw;
+		internal static CppCli.Progress.State lw;
 
 		[FixedAddressValueType]
 		internal static uint __exit_list_size_app_domain;
@@ -2300,22 +2300,22 @@ namespace b
 
 		internal static void tb()
 		{
-			lt = b.Progress.State.UnStarted;
+			lt = CppCli.Progress.State.UnStarted;
 		}
 
 		internal static void tc()
 		{
-			lo = b.Progress.State.UnStarted;
+			lo = CppCli.Progress.State.UnStarted;
 		}
 
 		internal static void td()
 		{
-			lw = b.Progress.State.UnStarted;
+			lw = CppCli.Progress.State.UnStarted;
 		}
 
 		internal static void te()
 		{
-			lj = b.Progress.State.UnStarted;
+			lj = CppCli.Progress.State.UnStarted;
 		}
 
 		[SecurityCritical]
