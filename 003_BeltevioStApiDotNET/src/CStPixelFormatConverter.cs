@@ -31,12 +31,12 @@ namespace Beltevio.StApiDotNET
             get
             {
                 CheckStatus();
-                return CppCli.Module1.rz(m_pIStPixelFormatConverter->GetDestinationPixelFormat());
+                return CppCli.Module1.FromNativePixelFormat(m_pIStPixelFormatConverter->GetDestinationPixelFormat());
             }
             set
             {
                 CheckStatus();
-                m_pIStPixelFormatConverter->SetDestinationPixelFormat(CppCli.Module1.ry(value));
+                m_pIStPixelFormatConverter->SetDestinationPixelFormat(CppCli.Module1.ToNativePixelFormat(value));
             }
         }
         /// <summary>

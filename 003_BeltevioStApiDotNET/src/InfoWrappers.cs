@@ -34,7 +34,7 @@ namespace Beltevio.StApiDotNET
     {
         public unsafe eStPixelFormatNamingConvention ImagePixelFormat
         {
-            get { return CppCli.Module1.rz(m_pIStImage->GetImagePixelFormat()); }
+            get { return CppCli.Module1.FromNativePixelFormat(m_pIStImage->GetImagePixelFormat()); }
         }
         public unsafe uint ImageWidth
         {
@@ -161,7 +161,7 @@ namespace Beltevio.StApiDotNET
     {
         public static unsafe IStPixelFormatInfo GetIStPixelFormatInfo(eStPixelFormatNamingConvention pixelFormat)
         {
-            return new CStPixelFormatInfo(new IntPtr(StApiNative.GetIStPixelFormatInfo(CppCli.Module1.ry(pixelFormat))));
+            return new CStPixelFormatInfo(new IntPtr(StApiNative.GetIStPixelFormatInfo(CppCli.Module1.ToNativePixelFormat(pixelFormat))));
         }
     }
 }

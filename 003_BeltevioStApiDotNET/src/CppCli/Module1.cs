@@ -907,9 +907,9 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		/// <summary>
 		/// Converts the managed pixel-format enum to the native code. The case list must stay the
-		/// mirror image of rz so that values round-trip.
+		/// mirror image of FromNativePixelFormat so that values round-trip.
 		/// </summary>
-		internal static StApi.EStPixelFormatNamingConvention_t ry(Beltevio.StApiDotNET.eStPixelFormatNamingConvention pixelFormatNamingConvention)
+		internal static StApi.EStPixelFormatNamingConvention_t ToNativePixelFormat(Beltevio.StApiDotNET.eStPixelFormatNamingConvention pixelFormatNamingConvention)
 		{
 			switch (pixelFormatNamingConvention)
 			{
@@ -1301,10 +1301,10 @@ namespace Beltevio.StApiDotNET.CppCli
 		}
 
 		/// <summary>
-		/// This is the inverse of ry. A native code added to one table but not to the other becomes
+		/// This is the inverse of ToNativePixelFormat. A native code added to one table but not to the other becomes
 		/// one-way.
 		/// </summary>
-		internal static Beltevio.StApiDotNET.eStPixelFormatNamingConvention rz(StApi.EStPixelFormatNamingConvention_t pfnc)
+		internal static Beltevio.StApiDotNET.eStPixelFormatNamingConvention FromNativePixelFormat(StApi.EStPixelFormatNamingConvention_t pfnc)
 		{
 			switch (pfnc)
 			{
@@ -1699,7 +1699,7 @@ namespace Beltevio.StApiDotNET.CppCli
 		/// base value plus 1 to 4 for angles 000, 045, 090 and 135; for example, Mono8 is 17301504
 		/// and Mono8_POL_045 is 17301506.
 		/// </summary>
-		internal static StApi.EStPixelComponent_t sa(Beltevio.StApiDotNET.eStPixelComponent pixelComponent)
+		internal static StApi.EStPixelComponent_t ToNativePixelComponent(Beltevio.StApiDotNET.eStPixelComponent pixelComponent)
 		{
 			switch (pixelComponent)
 			{
@@ -1932,16 +1932,16 @@ namespace Beltevio.StApiDotNET.CppCli
 			case Beltevio.StApiDotNET.eStPixelComponent.Data64f:
 				return (StApi.EStPixelComponent_t)205520898;
 			default:
-				// An unmapped component becomes 0, which no case in sb accepts, so it comes back
+				// An unmapped component becomes 0, which no case in FromNativePixelComponent accepts, so it comes back
 				// as Unknown.
 				return (StApi.EStPixelComponent_t)0;
 			}
 		}
 
 		/// <summary>
-		/// This is the inverse of sa, and both tables must stay in sync.
+		/// This is the inverse of ToNativePixelComponent, and both tables must stay in sync.
 		/// </summary>
-		internal static Beltevio.StApiDotNET.eStPixelComponent sb(StApi.EStPixelComponent_t pc)
+		internal static Beltevio.StApiDotNET.eStPixelComponent FromNativePixelComponent(StApi.EStPixelComponent_t pc)
 		{
 			switch (pc)
 			{
