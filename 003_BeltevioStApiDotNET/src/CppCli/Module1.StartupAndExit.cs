@@ -15,10 +15,10 @@ namespace Beltevio.StApiDotNET.CppCli
 		internal static __enative_startup_state __native_startup_state;
 
 		[FixedAddressValueType]
-		internal static bool ly;
+		internal static bool DefaultDomainInitialized;
 
 		[FixedAddressValueType]
-		internal static bool lz;
+		internal static bool Initialized;
 
 		[FixedAddressValueType]
 		internal static bool ma;
@@ -27,53 +27,53 @@ namespace Beltevio.StApiDotNET.CppCli
 		internal static bool me;
 
 		[FixedAddressValueType]
-		internal static int mb;
+		internal static int LoadCount;
 
 		[FixedAddressValueType]
-		internal static uint mi;
+		internal static uint __exit_list_size_m;
 
 		[FixedAddressValueType]
-		internal unsafe static delegate*<void>* mj;
+		internal unsafe static delegate*<void>* __onexitbegin_m;
 
 		[FixedAddressValueType]
-		internal unsafe static delegate*<void>* mk;
+		internal unsafe static delegate*<void>* __onexitend_m;
 
 		// The default domain is the one that runs the native start-up.
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static bool st()
+		internal static bool IsDefaultDomain()
 		{
 			return AppDomain.CurrentDomain.IsDefaultAppDomain();
 		}
 
 		// Native start-up is pending until a load reason was recorded.
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static bool su()
+		internal static bool IsDllMainReasonUnset()
 		{
 			return __native_dllmain_reason == uint.MaxValue;
 		}
 
 		[SecurityCritical]
-		internal static void sx()
+		internal static void MarkDefaultDomainInitialized()
 		{
-			ly = true;
+			DefaultDomainInitialized = true;
 		}
 
 		[SecurityCritical]
-		internal unsafe static void tl(LanguageSupport* pLanguageSupport)
+		internal unsafe static void InitializeCore(LanguageSupport* pLanguageSupport)
 		{
-			if (sv())
+			if (DefaultDomainNeedsInitialization())
 			{
-				tg(pLanguageSupport);
+				InitializeDefaultAppDomain(pLanguageSupport);
 			}
-			tk(pLanguageSupport);
-			lz = true;
+			RegisterForUnloadEvents(pLanguageSupport);
+			Initialized = true;
 		}
 
 		[SecurityCritical]
-		internal static void to()
+		internal static void ClearInitializedFlags()
 		{
-			ly = false;
-			lz = false;
+			DefaultDomainInitialized = false;
+			Initialized = false;
 		}
 
 		[SecurityCritical]
@@ -111,7 +111,7 @@ namespace Beltevio.StApiDotNET.CppCli
 		[SecurityCritical]
 		internal unsafe static void _exit_callback()
 		{
-			mk = mj;
+			__onexitend_m = __onexitbegin_m;
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace Beltevio.StApiDotNET.CppCli
 	{
 
 		[FixedAddressValueType]
-		internal static int lg;
+		internal static int Uninitialized;
 
 		[FixedAddressValueType]
 		internal static CppCli.Progress.State lj;
@@ -2217,28 +2217,28 @@ namespace Beltevio.StApiDotNET.CppCli
 			return (byte)num2 != 0;
 		}
 
-		internal static void sm(Exception innerException, Exception nestedException)
+		internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 		{
 			throw new ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 		}
 
-		internal static void sn(string errorMessage)
+		internal static void ThrowModuleLoadException(string errorMessage)
 		{
 			throw new ModuleLoadException(errorMessage);
 		}
 
-		internal static void sn(string errorMessage, Exception innerException)
+		internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 		{
 			throw new ModuleLoadException(errorMessage, innerException);
 		}
 
-		internal static void so(EventHandler handler)
+		internal static void RegisterModuleUninitializer(EventHandler handler)
 		{
 			ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 		}
 
 		[SecuritySafeCritical]
-		internal unsafe static Guid sp(_GUID* guid)
+		internal unsafe static Guid ToGuid(_GUID* guid)
 		{
 			Guid result = default(Guid);
 			// The native GUID layout is a 4-byte field, two 2-byte fields, then 8 single bytes,
@@ -2249,7 +2249,7 @@ namespace Beltevio.StApiDotNET.CppCli
 		}
 
 		[SecuritySafeCritical]
-		internal unsafe static int ss(void* cookie)
+		internal unsafe static int DoNothing(void* cookie)
 		{
 			// The cookie is not used, and this method always returns 0.
 			GC.KeepAlive(int.MaxValue);
@@ -2258,13 +2258,13 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[SecuritySafeCritical]
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static bool sv()
+		internal static bool DefaultDomainNeedsInitialization()
 		{
 			int num;
 
-			// The result is true when either of two states holds. The first is st() with ly not
-			// set. The second is su() with ma not set and the native startup state equal to 0.
-			if (st() && !ly || su() && !ma && (int)__native_startup_state == 0)
+			// The result is true when either of two states holds. The first is IsDefaultDomain() with DefaultDomainInitialized not
+			// set. The second is IsDllMainReasonUnset() with ma not set and the native startup state equal to 0.
+			if (IsDefaultDomain() && !DefaultDomainInitialized || IsDllMainReasonUnset() && !ma && (int)__native_startup_state == 0)
 			{
 				num = 1;
 			}
@@ -2276,21 +2276,21 @@ namespace Beltevio.StApiDotNET.CppCli
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static bool sw()
+		internal static bool IsInitialized()
 		{
-			return lz;
+			return Initialized;
 		}
 
 		internal static void sy()
 		{
-			// This resets a flag that tp checks; while lq is 0, tp does nothing.
+			// This resets a flag that DomainUnload checks; while lq is 0, DomainUnload does nothing.
 			lq = 0;
 		}
 
-		internal static void sz()
+		internal static void ResetUninitialized()
 		{
-			// Resetting lg to 0 allows tp to run its one-time cleanup again.
-			lg = 0;
+			// Resetting Uninitialized to 0 allows DomainUnload to run its one-time cleanup again.
+			Uninitialized = 0;
 		}
 
 		internal static void ta()
@@ -2319,34 +2319,34 @@ namespace Beltevio.StApiDotNET.CppCli
 		}
 
 		[SecurityCritical]
-		internal unsafe static void tg(LanguageSupport* __unvalidatedObject)
+		internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* __unvalidatedObject)
 		{
-			// The message is stored first so that a failure in sx() can report it.
-			tw((cl*)__unvalidatedObject, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-			sx();
+			// The message is stored first so that a failure in MarkDefaultDomainInitialized() can report it.
+			SetMessage((cl*)__unvalidatedObject, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+			MarkDefaultDomainInitialized();
 		}
 
 		[DebuggerStepThrough]
 		[SecurityCritical]
-		internal unsafe static void tk(LanguageSupport* pLanguageSupport)
+		internal unsafe static void RegisterForUnloadEvents(LanguageSupport* pLanguageSupport)
 		{
 			// The message is stored before registering the handler, so a failure there is reported
 			// with this text.
-			tw((cl*)pLanguageSupport, "The C++ module failed to load during registration for the unload events.\n");
-			so(tp);
+			SetMessage((cl*)pLanguageSupport, "The C++ module failed to load during registration for the unload events.\n");
+			RegisterModuleUninitializer(DomainUnload);
 		}
 
 		[SecurityCritical]
-		internal static void tm()
+		internal static void UninitializeAppDomain()
 		{
 			_app_exit_callback();
 		}
 
 		[SecurityCritical]
-		internal unsafe static int tn(void* cookie)
+		internal unsafe static int UninitializeDefaultDomain(void* cookie)
 		{
 			_exit_callback();
-			ly = false;
+			DefaultDomainInitialized = false;
 			// _cexit and the startup state reset run only when me is set. me is then cleared so
 			// this cannot repeat.
 			if (me)
@@ -2362,19 +2362,19 @@ namespace Beltevio.StApiDotNET.CppCli
 		[SecurityCritical]
 		[PrePrepareMethod]
 		[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-		internal static void tp(object source, EventArgs arguments)
+		internal static void DomainUnload(object source, EventArgs arguments)
 		{
-			// The cleanup runs at most once. It requires lq to be nonzero, and the exchange on lg
+			// The cleanup runs at most once. It requires lq to be nonzero, and the exchange on Uninitialized
 			// lets only the first caller through.
-			if (lq != 0 && Interlocked.Exchange(ref lg, 1) == 0)
+			if (lq != 0 && Interlocked.Exchange(ref Uninitialized, 1) == 0)
 			{
-				// The count is decremented before tm() runs, but to() is called only by the caller
-				// that brings mb to 0.
-				bool num = Interlocked.Decrement(ref mb) == 0;
-				tm();
+				// The count is decremented before UninitializeAppDomain() runs, but ClearInitializedFlags() is called only by the caller
+				// that brings LoadCount to 0.
+				bool num = Interlocked.Decrement(ref LoadCount) == 0;
+				UninitializeAppDomain();
 				if ((byte)(num ? 1u : 0u) != 0)
 				{
-					to();
+					ClearInitializedFlags();
 				}
 			}
 		}
@@ -2382,48 +2382,48 @@ namespace Beltevio.StApiDotNET.CppCli
 		[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 		[DebuggerStepThrough]
 		[SecurityCritical]
-		internal unsafe static void tq(LanguageSupport* pLanguageSupport, Exception innerException)
+		internal unsafe static void Cleanup(LanguageSupport* pLanguageSupport, Exception innerException)
 		{
 			try
 			{
-				bool num = (byte)((Interlocked.Decrement(ref mb) == 0) ? 1u : 0u) != 0;
-				tm();
+				bool num = (byte)((Interlocked.Decrement(ref LoadCount) == 0) ? 1u : 0u) != 0;
+				UninitializeAppDomain();
 				if (num)
 				{
-					to();
+					ClearInitializedFlags();
 				}
 			}
 			catch (Exception nestedException)
 			{
 				// An error during the cleanup is reported together with the original failure
 				// rather than replacing it.
-				sm(innerException, nestedException);
+				ThrowNestedModuleLoadException(innerException, nestedException);
 			}
 		}
 
 		[SecurityCritical]
-		internal unsafe static LanguageSupport* tr(LanguageSupport* pLanguageSupport)
+		internal unsafe static LanguageSupport* ConstructLanguageSupport(LanguageSupport* pLanguageSupport)
 		{
-			tu((cl*)pLanguageSupport);
+			NewMessageHandle((cl*)pLanguageSupport);
 			return pLanguageSupport;
 		}
 
 		[SecurityCritical]
-		internal unsafe static void ts(LanguageSupport* pLanguageSupport)
+		internal unsafe static void DestructLanguageSupport(LanguageSupport* pLanguageSupport)
 		{
-			tv((cl*)pLanguageSupport);
+			FreeMessageHandle((cl*)pLanguageSupport);
 		}
 
 		[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 		[DebuggerStepThrough]
 		[SecurityCritical]
-		internal unsafe static void tt(LanguageSupport* pLanguageSupport)
+		internal unsafe static void Initialize(LanguageSupport* pLanguageSupport)
 		{
 			bool flag = false;
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
-				tw((cl*)pLanguageSupport, "The C++ module failed to load.\n");
+				SetMessage((cl*)pLanguageSupport, "The C++ module failed to load.\n");
 				// The increment happens inside a finally block in a constrained region, so it
 				// cannot be cut short between the increment and setting the flag.
 				RuntimeHelpers.PrepareConstrainedRegions();
@@ -2432,10 +2432,10 @@ namespace Beltevio.StApiDotNET.CppCli
 				}
 				finally
 				{
-					Interlocked.Increment(ref mb);
+					Interlocked.Increment(ref LoadCount);
 					flag = true;
 				}
-				tl(pLanguageSupport);
+				InitializeCore(pLanguageSupport);
 			}
 			catch (Exception ex)
 			{
@@ -2443,17 +2443,17 @@ namespace Beltevio.StApiDotNET.CppCli
 				// The decrement is undone only if the increment above actually happened.
 				if (flag)
 				{
-					tq(pLanguageSupport, innerException);
+					Cleanup(pLanguageSupport, innerException);
 				}
 				// The stored message is rethrown as a ModuleLoadException wrapping the original
 				// error.
-				sn(tx((cl*)pLanguageSupport), innerException);
+				ThrowModuleLoadException(GetMessage((cl*)pLanguageSupport), innerException);
 			}
 		}
 
 		[DebuggerStepThrough]
 		[SecuritySafeCritical]
-		internal unsafe static cl* tu(cl* pPlaceHolder)
+		internal unsafe static cl* NewMessageHandle(cl* pPlaceHolder)
 		{
 			*(int*)pPlaceHolder = (int)(IntPtr)GCHandle.Alloc(null);
 			return pPlaceHolder;
@@ -2461,7 +2461,7 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[SecurityCritical]
 		[DebuggerStepThrough]
-		internal unsafe static void tv(cl* pPlaceHolder)
+		internal unsafe static void FreeMessageHandle(cl* pPlaceHolder)
 		{
 			GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)pPlaceHolder);
 			gCHandle.Free();
@@ -2470,7 +2470,7 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[SecurityCritical]
 		[DebuggerStepThrough]
-		internal unsafe static cl* tw(cl* pPlaceHolder, string value)
+		internal unsafe static cl* SetMessage(cl* pPlaceHolder, string value)
 		{
 			GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)pPlaceHolder);
 			gCHandle.Target = value;
@@ -2478,7 +2478,7 @@ namespace Beltevio.StApiDotNET.CppCli
 		}
 
 		[SecuritySafeCritical]
-		internal unsafe static string tx(cl* pPlaceHolder)
+		internal unsafe static string GetMessage(cl* pPlaceHolder)
 		{
 			GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)pPlaceHolder);
 			return (string)gCHandle.Target;
@@ -2720,13 +2720,13 @@ namespace Beltevio.StApiDotNET.CppCli
 			int result3 = 0;
 			if (ul() == flag19)
 			{
-				// 128 bytes give 32 slots of 4 bytes, which matches mi = 32.
+				// 128 bytes give 32 slots of 4 bytes, which matches __exit_list_size_m = 32.
 				IntPtr val19 = Marshal.AllocHGlobal(128);
-				// The begin pointer is stored encoded. mk starts equal to mj because the list is
+				// The begin pointer is stored encoded. __onexitend_m starts equal to __onexitbegin_m because the list is
 				// empty.
-				mj = (delegate*<void>*)EncodePointer(val19.ToPointer());
-				mk = mj;
-				mi = 32u;
+				__onexitbegin_m = (delegate*<void>*)EncodePointer(val19.ToPointer());
+				__onexitend_m = __onexitbegin_m;
+				__exit_list_size_m = 32u;
 				result3 = 1;
 			}
 			return result3;
@@ -2752,7 +2752,7 @@ namespace Beltevio.StApiDotNET.CppCli
 		}
 
 		[DebuggerStepThrough]
-		internal static ModuleHandle un()
+		internal static ModuleHandle GetThisModuleHandle()
 		{
 			// ThisModule anchors the lookup to the module that contains this class.
 			return typeof(ThisModule).Module.ModuleHandle;
@@ -2760,11 +2760,11 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[DebuggerStepThrough]
 		[SecurityCritical]
-		internal unsafe static delegate*<void*> uo(delegate*<void*> methodToken)
+		internal unsafe static delegate*<void*> GetMethodEntryPoint(delegate*<void*> methodToken)
 		{
 			// The token is resolved within this module, and the pointer returned is the method's
 			// native entry point.
-			IntPtr cook = un().ResolveMethodHandle((int)methodToken).GetFunctionPointer();
+			IntPtr cook = GetThisModuleHandle().ResolveMethodHandle((int)methodToken).GetFunctionPointer();
 			return (delegate*<void*>)cook.ToPointer();
 		}
 	}
