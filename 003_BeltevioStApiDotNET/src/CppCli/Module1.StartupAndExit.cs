@@ -77,25 +77,25 @@ namespace Beltevio.StApiDotNET.CppCli
 		}
 
 		[SecurityCritical]
-		internal unsafe static void ub(object value)
+		internal unsafe static void AllocAtExitLockHandle(object value)
 		{
-			ml = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+			AtExitLockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 		}
 
 		[SecuritySafeCritical]
-		internal static object uc()
+		internal static object GetAtExitLock()
 		{
-			ValueType handle = tz();
+			ValueType handle = GetAtExitLockHandle();
 			return handle == null ? null : ((GCHandle)handle).Target;
 		}
 
 		[SecurityCritical]
-		internal unsafe static void ud()
+		internal unsafe static void FreeAtExitLockHandle()
 		{
-			if (ml != null)
+			if (AtExitLockHandle != null)
 			{
-				GCHandle.FromIntPtr(new IntPtr(ml)).Free();
-				ml = null;
+				GCHandle.FromIntPtr(new IntPtr(AtExitLockHandle)).Free();
+				AtExitLockHandle = null;
 			}
 		}
 

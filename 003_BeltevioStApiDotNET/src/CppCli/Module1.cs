@@ -44,10 +44,10 @@ namespace Beltevio.StApiDotNET.CppCli
 		internal unsafe static delegate*<void>* __onexitend_app_domain;
 
 		[FixedAddressValueType]
-		internal unsafe static void* ml;
+		internal unsafe static void* AtExitLockHandle;
 
 		[FixedAddressValueType]
-		internal static int mm;
+		internal static int AtExitLockUsers;
 
 		[SecurityCritical]
 		[SuppressUnmanagedCodeSecurity]
@@ -2486,12 +2486,12 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[SecurityCritical]
 		[DebuggerStepThrough]
-		internal unsafe static ValueType tz()
+		internal unsafe static ValueType GetAtExitLockHandle()
 		{
-			// ml holds a GCHandle value; null means that no handle is stored.
-			if (ml != null)
+			// AtExitLockHandle holds a GCHandle value; null means that no handle is stored.
+			if (AtExitLockHandle != null)
 			{
-				IntPtr value = new IntPtr(ml);
+				IntPtr value = new IntPtr(AtExitLockHandle);
 				return (ValueType)GCHandle.FromIntPtr(value);
 			}
 			return null;
@@ -2499,20 +2499,20 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[SecurityCritical]
 		[DebuggerStepThrough]
-		internal unsafe static void ua(object value)
+		internal unsafe static void SetAtExitLock(object value)
 		{
-			// ml is cleared before ub runs, so tz returns null until a new handle is stored.
-			ml = (void*)(IntPtr)0;
-			ub(value);
+			// AtExitLockHandle is cleared before AllocAtExitLockHandle runs, so GetAtExitLockHandle returns null until a new handle is stored.
+			AtExitLockHandle = (void*)(IntPtr)0;
+			AllocAtExitLockHandle(value);
 		}
 
 		[SecuritySafeCritical]
 		[DebuggerStepThrough]
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static bool ue()
+		internal static bool AtExitLockExists()
 		{
 			int num;
-			if (uc() == null)
+			if (GetAtExitLock() == null)
 			{
 				num = 0;
 			}
@@ -2525,55 +2525,55 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[DebuggerStepThrough]
 		[SecurityCritical]
-		internal static void uf()
+		internal static void AddAtExitLockUser()
 		{
-			// The lock object is created on first use and the counter restarts at 0, so mm counts
+			// The lock object is created on first use and the counter restarts at 0, so AtExitLockUsers counts
 			// users of that object.
-			if (!ue())
+			if (!AtExitLockExists())
 			{
-				ua(new object());
-				mm = 0;
+				SetAtExitLock(new object());
+				AtExitLockUsers = 0;
 			}
-			mm++;
+			AtExitLockUsers++;
 		}
 
 		[SecurityCritical]
 		[DebuggerStepThrough]
-		internal static void ug()
+		internal static void RemoveAtExitLockUser()
 		{
-			mm--;
-			// The lock object is released when the last user leaves, which is when mm reaches 0.
-			if (mm == 0)
+			AtExitLockUsers--;
+			// The lock object is released when the last user leaves, which is when AtExitLockUsers reaches 0.
+			if (AtExitLockUsers == 0)
 			{
-				ud();
+				FreeAtExitLockHandle();
 			}
 		}
 
 		[SecurityCritical]
 		[DebuggerStepThrough]
-		internal static void uh()
+		internal static void EnterAtExitLock()
 		{
-			Monitor.Enter(uc());
+			Monitor.Enter(GetAtExitLock());
 		}
 
 		[SecurityCritical]
 		[DebuggerStepThrough]
-		internal static void ui()
+		internal static void LeaveAtExitLock()
 		{
-			Monitor.Exit(uc());
+			Monitor.Exit(GetAtExitLock());
 		}
 
 		[DebuggerStepThrough]
 		[SecurityCritical]
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static bool uj()
+		internal static bool TryEnterAtExitLock()
 		{
 			bool result = false;
 			// The lock is taken only if the lock object exists. The return value tells the caller
-			// whether uk must be called later.
-			if (ue())
+			// whether TryLeaveAtExitLock must be called later.
+			if (AtExitLockExists())
 			{
-				uh();
+				EnterAtExitLock();
 				result = true;
 			}
 			return result;
@@ -2582,13 +2582,13 @@ namespace Beltevio.StApiDotNET.CppCli
 		[DebuggerStepThrough]
 		[SecurityCritical]
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static bool uk()
+		internal static bool TryLeaveAtExitLock()
 		{
 			bool result = false;
-			// The lock is released only if the lock object exists, which mirrors uj.
-			if (ue())
+			// The lock is released only if the lock object exists, which mirrors TryEnterAtExitLock.
+			if (AtExitLockExists())
 			{
-				ui();
+				LeaveAtExitLock();
 				result = true;
 			}
 			return result;
@@ -2597,18 +2597,18 @@ namespace Beltevio.StApiDotNET.CppCli
 		[DebuggerStepThrough]
 		[SecurityCritical]
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static bool ul()
+		internal static bool AllocAtExitLock()
 		{
 			// This adds a user and then reports whether the lock object is present.
-			uf();
-			return ue();
+			AddAtExitLockUser();
+			return AtExitLockExists();
 		}
 
 		[SecurityCritical]
 		[DebuggerStepThrough]
-		internal static void um()
+		internal static void FreeAtExitLock()
 		{
-			ug();
+			RemoveAtExitLockUser();
 		}
 
 		[SecurityCritical]
@@ -2620,9 +2620,9 @@ namespace Beltevio.StApiDotNET.CppCli
 			{
 				return -1;
 			}
-			// When there is no lock object, uj returns false and the function is not registered,
+			// When there is no lock object, TryEnterAtExitLock returns false and the function is not registered,
 			// so the result is -1.
-			if (uj())
+			if (TryEnterAtExitLock())
 			{
 				try
 				{
@@ -2700,9 +2700,9 @@ namespace Beltevio.StApiDotNET.CppCli
 				}
 				finally
 				{
-					// The lock taken by uj is always released here, including when an exception
+					// The lock taken by TryEnterAtExitLock is always released here, including when an exception
 					// escapes.
-					uk();
+					TryLeaveAtExitLock();
 				}
 				if (added != null)
 				{
@@ -2718,7 +2718,7 @@ namespace Beltevio.StApiDotNET.CppCli
 		{
 			bool flag19 = true;
 			int result3 = 0;
-			if (ul() == flag19)
+			if (AllocAtExitLock() == flag19)
 			{
 				// 128 bytes give 32 slots of 4 bytes, which matches __exit_list_size_m = 32.
 				IntPtr val19 = Marshal.AllocHGlobal(128);
@@ -2738,7 +2738,7 @@ namespace Beltevio.StApiDotNET.CppCli
 		{
 			bool flag3 = true;
 			IntPtr val3;
-			if (ul() == flag3)
+			if (AllocAtExitLock() == flag3)
 			{
 				// 128 bytes give 32 slots of 4 bytes, which matches __exit_list_size_app_domain =
 				// 32.
@@ -2747,7 +2747,7 @@ namespace Beltevio.StApiDotNET.CppCli
 				__onexitend_app_domain = __onexitbegin_app_domain;
 				__exit_list_size_app_domain = 32u;
 			}
-			// This method returns 1 even when ul() fails and no list is allocated.
+			// This method returns 1 even when AllocAtExitLock() fails and no list is allocated.
 			return 1;
 		}
 
