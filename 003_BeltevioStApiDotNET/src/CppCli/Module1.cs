@@ -91,7 +91,7 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		internal unsafe static extern StApi.IStFilterReleasable* uq(StApi.EStFilterType_t p0);
+		internal unsafe static extern StApi.IStFilterReleasable* CreateIStFilter(StApi.EStFilterType_t p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
@@ -103,7 +103,7 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-		internal unsafe static extern Beltevio.StApiDotNET.Native.DataStreamArrayHelper* us(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* helper);
+		internal unsafe static extern Beltevio.StApiDotNET.Native.DataStreamArrayHelper* ConstructDataStreamArrayHelper(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* helper);
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
@@ -143,7 +143,7 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		internal unsafe static extern StApi.IStWndReleasable* va(StApi._EStWindowType_t p0);
+		internal unsafe static extern StApi.IStWndReleasable* CreateIStWnd(StApi._EStWindowType_t p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
@@ -236,7 +236,7 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		internal unsafe static extern StApi.IStConverterReleasable* vw(StApi.EStConverterType_t p0);
+		internal unsafe static extern StApi.IStConverterReleasable* CreateIStConverter(StApi.EStConverterType_t p0);
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -248,19 +248,19 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		internal unsafe static extern StApi.IStFilterInfo* vz(StApi.EStFilterType_t p0);
+		internal unsafe static extern StApi.IStFilterInfo* GetIStFilterInfo(StApi.EStFilterType_t p0);
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		internal unsafe static extern StApi.IStPixelComponentInfo* wa(StApi.EStPixelComponent_t p0);
+		internal unsafe static extern StApi.IStPixelComponentInfo* GetIStPixelComponentInfo(StApi.EStPixelComponent_t p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		internal unsafe static extern StApi.IStPixelFormatInfo* wb(StApi.EStPixelFormatNamingConvention_t p0);
+		internal unsafe static extern StApi.IStPixelFormatInfo* GetIStPixelFormatInfo(StApi.EStPixelFormatNamingConvention_t p0);
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		internal unsafe static extern StApi.IStFeatureBagReleasable* wc();
+		internal unsafe static extern StApi.IStFeatureBagReleasable* CreateIStFeatureBag();
 
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
@@ -336,11 +336,11 @@ namespace Beltevio.StApiDotNET.CppCli
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		internal unsafe static extern StApi.IStFilerReleasable* wu(StApi.EStFilerType_t p0);
+		internal unsafe static extern StApi.IStFilerReleasable* CreateIStFiler(StApi.EStFilerType_t p0);
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		internal unsafe static extern StApi.IStSystemReleasable* wv(StApi._EStSystemVendor_t p0, StApi._EStInterfaceType_t p1);
+		internal unsafe static extern StApi.IStSystemReleasable* CreateIStSystem(StApi._EStSystemVendor_t p0, StApi._EStInterfaceType_t p1);
 
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -370,19 +370,19 @@ namespace Beltevio.StApiDotNET.CppCli
 		[SuppressUnmanagedCodeSecurity]
 		internal static extern void terminate();
 
-		internal unsafe static string mo(sbyte* str)
+		internal unsafe static string ToManagedString(sbyte* str)
 		{
 			// The bytes are read up to the terminating null byte. A null pointer must not be
 			// passed in.
 			return new string(str);
 		}
 
-		internal unsafe static StApi.IStImage* mr(IntPtr type)
+		internal unsafe static StApi.IStImage* ToIStImage(IntPtr type)
 		{
 			return (StApi.IStImage*)type.ToPointer();
 		}
 
-		internal unsafe static StApi.IStImageBufferReleasable* ms(IntPtr type)
+		internal unsafe static StApi.IStImageBufferReleasable* ToIStImageBufferReleasable(IntPtr type)
 		{
 			return (StApi.IStImageBufferReleasable*)((void*)type);
 		}
@@ -465,18 +465,18 @@ namespace Beltevio.StApiDotNET.CppCli
 		}
 
 		[SecuritySafeCritical]
-		internal unsafe static Beltevio.StApiDotNET.IStAllocatorManaged nk(ak* pGCHandle)
+		internal unsafe static Beltevio.StApiDotNET.IStAllocatorManaged GetAllocator(ak* pGCHandle)
 		{
 			GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)pGCHandle);
 			return (Beltevio.StApiDotNET.IStAllocatorManaged)gCHandle.Target;
 		}
 
-		internal unsafe static StApi.IStSystem* nl(IntPtr type)
+		internal unsafe static StApi.IStSystem* ToIStSystem(IntPtr type)
 		{
 			return (StApi.IStSystem*)type.ToPointer();
 		}
 
-		internal unsafe static GenApi_3_2_Beltevio.INodeMap* nm(IntPtr type)
+		internal unsafe static GenApi_3_2_Beltevio.INodeMap* ToINodeMap(IntPtr type)
 		{
 			return (GenApi_3_2_Beltevio.INodeMap*)type.ToPointer();
 		}
@@ -697,11 +697,11 @@ namespace Beltevio.StApiDotNET.CppCli
 			return t;
 		}
 
-		internal unsafe static void pn(Beltevio.StApiDotNET.CStAllocatorSpecificTypeNative* pNative)
+		internal unsafe static void OnDeregisterSpecificTypeAllocator(Beltevio.StApiDotNET.CStAllocatorSpecificTypeNative* pNative)
 		{
 			// The managed allocator's GCHandle sits at byte offset 4 of the native object, so this
 			// layout must match the native struct.
-			pp((bc*)((nint)pNative + 4)).OnDeregister();
+			GetSpecificTypeAllocator((bc*)((nint)pNative + 4)).OnDeregister();
 		}
 
 		[DebuggerStepThrough]
@@ -714,7 +714,7 @@ namespace Beltevio.StApiDotNET.CppCli
 		}
 
 		[SecuritySafeCritical]
-		internal unsafe static Beltevio.StApiDotNET.IStSpecificTypeAllocatorManaged pp(bc* pGCHandle)
+		internal unsafe static Beltevio.StApiDotNET.IStSpecificTypeAllocatorManaged GetSpecificTypeAllocator(bc* pGCHandle)
 		{
 			GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)pGCHandle);
 			return (Beltevio.StApiDotNET.IStSpecificTypeAllocatorManaged)gCHandle.Target;
@@ -864,16 +864,16 @@ namespace Beltevio.StApiDotNET.CppCli
 			return pGCHandle;
 		}
 
-		internal unsafe static StApi.IStGraphDataBufferList* rc(IntPtr type)
+		internal unsafe static StApi.IStGraphDataBufferList* ToIStGraphDataBufferList(IntPtr type)
 		{
 			return (StApi.IStGraphDataBufferList*)type.ToPointer();
 		}
 
-		internal unsafe static void rf(Beltevio.StApiDotNET.CStAllocatorNative* pNative)
+		internal unsafe static void OnDeregisterAllocator(Beltevio.StApiDotNET.CStAllocatorNative* pNative)
 		{
-			// The handle sits at offset 4, the same layout that pn relies on for
+			// The handle sits at offset 4, the same layout that OnDeregisterSpecificTypeAllocator relies on for
 			// CStAllocatorSpecificTypeNative.
-			nk((ak*)((nint)pNative + 4)).OnDeregister();
+			GetAllocator((ak*)((nint)pNative + 4)).OnDeregister();
 		}
 
 		[SpecialName]
@@ -900,7 +900,7 @@ namespace Beltevio.StApiDotNET.CppCli
 			return (Beltevio.StApiDotNET.CCallback)gCHandle.Target;
 		}
 
-		internal unsafe static GenApi_3_2_Beltevio.INode* rx(IntPtr type)
+		internal unsafe static GenApi_3_2_Beltevio.INode* ToINode(IntPtr type)
 		{
 			return (GenApi_3_2_Beltevio.INode*)type.ToPointer();
 		}
