@@ -2181,40 +2181,13 @@ namespace Beltevio.StApiDotNET.CppCli
 		[return: MarshalAs(UnmanagedType.U1)]
 		internal static bool sl()
 		{
-			int num;
 			// uint.MaxValue is treated as "no reason set", and in that case the result is true.
 			if (__native_dllmain_reason == uint.MaxValue)
 			{
-				num = 0;
-			}
-			else
-			{
-				num = 1;
-			}
-			if ((byte)num == 0)
-			{
 				return true;
 			}
-			int num2;
 			// Otherwise the result is true only when the reason is neither 1 nor 0.
-			if ((byte)((__native_dllmain_reason == 1) ? 1u : 0u) == 0)
-			{
-				int num3;
-				if ((byte)((__native_dllmain_reason == 0) ? 1u : 0u) == 0)
-				{
-					num3 = 1;
-				}
-				else
-				{
-					num3 = 0;
-				}
-				num2 = num3;
-			}
-			else
-			{
-				num2 = 0;
-			}
-			return (byte)num2 != 0;
+			return __native_dllmain_reason != 1 && __native_dllmain_reason != 0;
 		}
 
 		internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
@@ -2240,12 +2213,9 @@ namespace Beltevio.StApiDotNET.CppCli
 		[SecuritySafeCritical]
 		internal unsafe static Guid ToGuid(_GUID* guid)
 		{
-			Guid result = default(Guid);
 			// The native GUID layout is a 4-byte field, two 2-byte fields, then 8 single bytes,
 			// for 16 bytes in total.
-			Guid guid2 = new Guid((uint)(*(int*)guid), *(ushort*)((nint)guid + 4), *(ushort*)((nint)guid + 6), *(byte*)((nint)guid + 8), *(byte*)((nint)guid + 9), *(byte*)((nint)guid + 10), *(byte*)((nint)guid + 11), *(byte*)((nint)guid + 12), *(byte*)((nint)guid + 13), *(byte*)((nint)guid + 14), *(byte*)((nint)guid + 15));
-			result = guid2;
-			return result;
+			return new Guid((uint)(*(int*)guid), *(ushort*)((nint)guid + 4), *(ushort*)((nint)guid + 6), *(byte*)((nint)guid + 8), *(byte*)((nint)guid + 9), *(byte*)((nint)guid + 10), *(byte*)((nint)guid + 11), *(byte*)((nint)guid + 12), *(byte*)((nint)guid + 13), *(byte*)((nint)guid + 14), *(byte*)((nint)guid + 15));
 		}
 
 		[SecuritySafeCritical]
@@ -2260,19 +2230,9 @@ namespace Beltevio.StApiDotNET.CppCli
 		[return: MarshalAs(UnmanagedType.U1)]
 		internal static bool DefaultDomainNeedsInitialization()
 		{
-			int num;
-
 			// The result is true when either of two states holds. The first is IsDefaultDomain() with DefaultDomainInitialized not
-			// set. The second is IsDllMainReasonUnset() with ma not set and the native startup state equal to 0.
-			if (IsDefaultDomain() && !DefaultDomainInitialized || IsDllMainReasonUnset() && !ma && (int)__native_startup_state == 0)
-			{
-				num = 1;
-			}
-			else
-			{
-				num = 0;
-			}
-			return (byte)num != 0;
+			// set. The second is IsDllMainReasonUnset() with ma not set and the native startup state __uninitialized.
+			return IsDefaultDomain() && !DefaultDomainInitialized || IsDllMainReasonUnset() && !ma && __native_startup_state == __enative_startup_state.__uninitialized;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -2352,7 +2312,7 @@ namespace Beltevio.StApiDotNET.CppCli
 			if (me)
 			{
 				_cexit();
-				__native_startup_state = (__enative_startup_state)0;
+				__native_startup_state = __enative_startup_state.__uninitialized;
 				me = false;
 			}
 			ma = false;
@@ -2370,9 +2330,9 @@ namespace Beltevio.StApiDotNET.CppCli
 			{
 				// The count is decremented before UninitializeAppDomain() runs, but ClearInitializedFlags() is called only by the caller
 				// that brings LoadCount to 0.
-				bool num = Interlocked.Decrement(ref LoadCount) == 0;
+				bool lastLoad = Interlocked.Decrement(ref LoadCount) == 0;
 				UninitializeAppDomain();
-				if ((byte)(num ? 1u : 0u) != 0)
+				if (lastLoad)
 				{
 					ClearInitializedFlags();
 				}
@@ -2386,9 +2346,9 @@ namespace Beltevio.StApiDotNET.CppCli
 		{
 			try
 			{
-				bool num = (byte)((Interlocked.Decrement(ref LoadCount) == 0) ? 1u : 0u) != 0;
+				bool lastLoad = Interlocked.Decrement(ref LoadCount) == 0;
 				UninitializeAppDomain();
-				if (num)
+				if (lastLoad)
 				{
 					ClearInitializedFlags();
 				}
@@ -2437,9 +2397,8 @@ namespace Beltevio.StApiDotNET.CppCli
 				}
 				InitializeCore(pLanguageSupport);
 			}
-			catch (Exception ex)
+			catch (Exception innerException)
 			{
-				Exception innerException = ex;
 				// The decrement is undone only if the increment above actually happened.
 				if (flag)
 				{
@@ -2491,8 +2450,7 @@ namespace Beltevio.StApiDotNET.CppCli
 			// AtExitLockHandle holds a GCHandle value; null means that no handle is stored.
 			if (AtExitLockHandle != null)
 			{
-				IntPtr value = new IntPtr(AtExitLockHandle);
-				return (ValueType)GCHandle.FromIntPtr(value);
+				return GCHandle.FromIntPtr(new IntPtr(AtExitLockHandle));
 			}
 			return null;
 		}
@@ -2502,7 +2460,7 @@ namespace Beltevio.StApiDotNET.CppCli
 		internal unsafe static void SetAtExitLock(object value)
 		{
 			// AtExitLockHandle is cleared before AllocAtExitLockHandle runs, so GetAtExitLockHandle returns null until a new handle is stored.
-			AtExitLockHandle = (void*)(IntPtr)0;
+			AtExitLockHandle = null;
 			AllocAtExitLockHandle(value);
 		}
 
@@ -2511,16 +2469,7 @@ namespace Beltevio.StApiDotNET.CppCli
 		[return: MarshalAs(UnmanagedType.U1)]
 		internal static bool AtExitLockExists()
 		{
-			int num;
-			if (GetAtExitLock() == null)
-			{
-				num = 0;
-			}
-			else
-			{
-				num = 1;
-			}
-			return (byte)num != 0;
+			return GetAtExitLock() != null;
 		}
 
 		[DebuggerStepThrough]
@@ -2716,34 +2665,29 @@ namespace Beltevio.StApiDotNET.CppCli
 		[SecurityCritical]
 		internal unsafe static int _initatexit_m()
 		{
-			bool flag19 = true;
-			int result3 = 0;
-			if (AllocAtExitLock() == flag19)
+			int result = 0;
+			if (AllocAtExitLock())
 			{
 				// 128 bytes give 32 slots of 4 bytes, which matches __exit_list_size_m = 32.
-				IntPtr val19 = Marshal.AllocHGlobal(128);
 				// The begin pointer is stored encoded. __onexitend_m starts equal to __onexitbegin_m because the list is
 				// empty.
-				__onexitbegin_m = (delegate*<void>*)EncodePointer(val19.ToPointer());
+				__onexitbegin_m = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
 				__onexitend_m = __onexitbegin_m;
 				__exit_list_size_m = 32u;
-				result3 = 1;
+				result = 1;
 			}
-			return result3;
+			return result;
 		}
 
 		[DebuggerStepThrough]
 		[SecurityCritical]
 		internal unsafe static int _initatexit_app_domain()
 		{
-			bool flag3 = true;
-			IntPtr val3;
-			if (AllocAtExitLock() == flag3)
+			if (AllocAtExitLock())
 			{
 				// 128 bytes give 32 slots of 4 bytes, which matches __exit_list_size_app_domain =
 				// 32.
-				val3 = Marshal.AllocHGlobal(128);
-				__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(val3.ToPointer());
+				__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
 				__onexitend_app_domain = __onexitbegin_app_domain;
 				__exit_list_size_app_domain = 32u;
 			}
@@ -2764,8 +2708,7 @@ namespace Beltevio.StApiDotNET.CppCli
 		{
 			// The token is resolved within this module, and the pointer returned is the method's
 			// native entry point.
-			IntPtr cook = GetThisModuleHandle().ResolveMethodHandle((int)methodToken).GetFunctionPointer();
-			return (delegate*<void*>)cook.ToPointer();
+			return (delegate*<void*>)GetThisModuleHandle().ResolveMethodHandle((int)methodToken).GetFunctionPointer().ToPointer();
 		}
 	}
 }
