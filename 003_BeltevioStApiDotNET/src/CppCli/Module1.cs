@@ -1092,11 +1092,11 @@ namespace Beltevio.StApiDotNET.CppCli
 			case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BayerBG4p:
 				return (StApi.EStPixelFormatNamingConvention_t)17039632;
 			case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Mono8:
-				return (StApi.EStPixelFormatNamingConvention_t)17301505;
+				return StApi.EStPixelFormatNamingConvention_t.StPFNC_Mono8;
 			case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BayerGR8:
 				return (StApi.EStPixelFormatNamingConvention_t)17301512;
 			case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BayerRG8:
-				return (StApi.EStPixelFormatNamingConvention_t)17301513;
+				return StApi.EStPixelFormatNamingConvention_t.StPFNC_BayerRG8;
 			case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BayerGB8:
 				return (StApi.EStPixelFormatNamingConvention_t)17301514;
 			case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BayerBG8:
@@ -1242,7 +1242,7 @@ namespace Beltevio.StApiDotNET.CppCli
 			case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.RGB8:
 				return (StApi.EStPixelFormatNamingConvention_t)35127316;
 			case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BGR8:
-				return (StApi.EStPixelFormatNamingConvention_t)35127317;
+				return StApi.EStPixelFormatNamingConvention_t.StPFNC_BGR8;
 			case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.YUV8_UYV:
 				return (StApi.EStPixelFormatNamingConvention_t)35127328;
 			case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.RGB8_Planar:
@@ -1486,11 +1486,11 @@ namespace Beltevio.StApiDotNET.CppCli
 				return Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BayerGB4p;
 			case (StApi.EStPixelFormatNamingConvention_t)17039632:
 				return Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BayerBG4p;
-			case (StApi.EStPixelFormatNamingConvention_t)17301505:
+			case StApi.EStPixelFormatNamingConvention_t.StPFNC_Mono8:
 				return Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Mono8;
 			case (StApi.EStPixelFormatNamingConvention_t)17301512:
 				return Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BayerGR8;
-			case (StApi.EStPixelFormatNamingConvention_t)17301513:
+			case StApi.EStPixelFormatNamingConvention_t.StPFNC_BayerRG8:
 				return Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BayerRG8;
 			case (StApi.EStPixelFormatNamingConvention_t)17301514:
 				return Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BayerGB8;
@@ -1636,7 +1636,7 @@ namespace Beltevio.StApiDotNET.CppCli
 				return Beltevio.StApiDotNET.eStPixelFormatNamingConvention.YCbCr709_422_8_CbYCrY;
 			case (StApi.EStPixelFormatNamingConvention_t)35127316:
 				return Beltevio.StApiDotNET.eStPixelFormatNamingConvention.RGB8;
-			case (StApi.EStPixelFormatNamingConvention_t)35127317:
+			case StApi.EStPixelFormatNamingConvention_t.StPFNC_BGR8:
 				return Beltevio.StApiDotNET.eStPixelFormatNamingConvention.BGR8;
 			case (StApi.EStPixelFormatNamingConvention_t)35127328:
 				return Beltevio.StApiDotNET.eStPixelFormatNamingConvention.YUV8_UYV;
