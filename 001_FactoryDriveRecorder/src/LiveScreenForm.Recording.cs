@@ -40,6 +40,10 @@ namespace FactoryDriveRecorder
         private List<BackgroundWorker> liveworker = new List<BackgroundWorker>();
         private string[] storeDeviceName = new string[Constants.MaxCameraNum];
         private Help helpForm = null;
+        /// <summary>画像取得のやり直しがストリーミングの停止を待つ間 true</summary>
+        private bool restartingStreams = false;
+        /// <summary>その間に閉じる操作があった（やり直しをやめて閉じ直す）</summary>
+        private bool closeAfterRestart = false;
 
         private void LiveScreenForm_Load(object sender, EventArgs e)
         {
@@ -123,6 +127,12 @@ namespace FactoryDriveRecorder
 
         private void LiveScreenForm_FormClosing_1(object sender, FormClosingEventArgs e)
         {
+            // 停止待ちの中で閉じると、閉じた後にやり直しが画像取得を始めてしまうため、停止待ちの後で閉じ直す
+            if (restartingStreams)
+            {
+                e.Cancel = closeAfterRestart = true;
+                return;
+            }
             // 録画・検知を止め、録画ファイルを閉じ（結合し）終わるまで待つ
             if (state == "録画終了") state = "録画開始";
             if (triggerState == "検知終了") triggerState = "検知開始";
@@ -162,11 +172,18 @@ namespace FactoryDriveRecorder
         }
 
         /// <summary>
-        /// ストリーミングのワーカーを止めて起動し直す
+        /// ストリーミングのワーカーを止めて起動し直す（停止を待つ間に閉じる操作があれば、起動せずに閉じ直す）
         /// </summary>
         private void RestartStreamingWorkers()
         {
+            restartingStreams = true;
             CallStreamingCancel();
+            restartingStreams = false;
+            if (closeAfterRestart)
+            {
+                BeginInvoke(new MethodInvoker(Close));
+                return;
+            }
             StreamingWorker.RunWorkerAsync();
         }
 

@@ -78,6 +78,25 @@ namespace FactoryDriveRecorder.Tests
         }
 
         [Fact]
+        public void ClosedWhileTheStreamsRestartAfterTheSettingsDialogItClosesAndStartsNoStreamAgain()
+        {
+            f = Open();
+            Settings.Default.Save();
+            var streaming = Ctl<BackgroundWorker>(f, "StreamingWorker");
+            bool closed = false, startedAfterClose = false;
+            f.FormClosed += (s, e) => closed = true;
+            streaming.DoWork += (s, e) => startedAfterClose |= closed;
+            AdvancedSetting d = SettingsDialogTests.Dialog(f, out Task click);
+            SettingsDialogTests.Press(d, "cancelButton");
+            // The restart waits for the streams to stop: the window is closed then.
+            Assert.True(TestEnv.WaitUntil(() => streaming.CancellationPending));
+            TestEnv.OnUi(() => f.Close());
+            Assert.True(click.Wait(60000));
+            Assert.True(TestEnv.WaitUntil(() => f.IsDisposed && !streaming.IsBusy, 20000));
+            Assert.False(startedAfterClose);
+        }
+
+        [Fact]
         public void DrawsTheDateWhereItsPositionIsSetAndTheInputLineState()
         {
             string frames = Path.Combine(TestEnv.Home, "black");

@@ -30,7 +30,7 @@ namespace FactoryDriveRecorder.Tests
         }
 
         /// <summary>Clicks the settings button; <paramref name="closed"/> ends when the click handler returns.</summary>
-        static AdvancedSetting Dialog(LiveScreenForm f, out Task closed)
+        internal static AdvancedSetting Dialog(LiveScreenForm f, out Task closed)
         {
             closed = LiveScreenFormTests.Click(f, "settingButton");
             AdvancedSetting d = Wait<AdvancedSetting>();
@@ -39,7 +39,7 @@ namespace FactoryDriveRecorder.Tests
         }
 
         /// <summary>Presses a button or menu item as a user does: nothing happens while it or its dialog is disabled.</summary>
-        static void Press(Form d, string button) => TestEnv.OnUi(() => PerformClick(d, button));
+        internal static void Press(Form d, string button) => TestEnv.OnUi(() => PerformClick(d, button));
 
         static void PerformClick(Form d, string button)
         {
